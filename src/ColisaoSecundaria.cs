@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ColisaoSecundaria : MonoBehaviour
+{
+	
+	public void Main() {}
+}

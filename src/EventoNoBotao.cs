@@ -1,0 +1,10 @@
+using UnityEngine;
+
+[System.Serializable]
+public class EventoNoBotao : MonoBehaviour
+{
+	
+   	public void  update (){}
+	
+	public void Main() {}
+}

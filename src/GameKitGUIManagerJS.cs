@@ -1,0 +1,10 @@
+using UnityEngine;
+
+[System.Serializable]
+public class GameKitGUIManagerJS : MonoBehaviour
+{
+ 	public void OnGUI (){
+	}
+
+    public void Main() {}
+}

@@ -1,0 +1,10 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class c : MonoBehaviour
+{
+	public virtual void Update()
+	{
+	}
+}
