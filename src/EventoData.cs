@@ -275,7 +275,7 @@ public class EventoData
 			cv.auxiliar =cv.totalSeconds+ pt;
 			}
 			
-			ordemSorted.Sort(GameUtil.Compare2);
+			ordemSorted.Sort((a, b) => System.Math.Sign(GameUtil.Compare2(a, b)));
 			
 			for( i=0;i<ordemSorted.Count;i++ ){
 			
