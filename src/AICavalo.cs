@@ -228,7 +228,7 @@ public class AICavalo : MonoBehaviour
 
 			direction = transform.forward * Time.deltaTime*speed;
 			
-			transform.Translate (direction); 
+			transform.Translate (direction, Space.World); 
 			
 			// calculando stamina
 			float diff = 0;

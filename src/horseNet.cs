@@ -333,7 +333,7 @@ public class horseNet : MonoBehaviour {
             direction = transform.forward * Time.deltaTime * speed;
 
             transform.RotateAround(transform.position, Vector3.up, vdt * Time.deltaTime);
-            transform.Translate(direction);
+            transform.Translate(direction, Space.World);
 
             // Steering rate returns toward zero at 20 degrees per second and is snapped to exactly
             // zero so it does not cross over.
