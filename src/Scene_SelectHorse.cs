@@ -169,6 +169,7 @@ public class Scene_SelectHorse : MonoBehaviour
 			}
 			Application.LoadLevel(GameData.Instance.eventoSel.cena);
 		}else if(GameData.Instance.fluxoEstado==2){
+			GameNetwork.GetInstance().cavaloPlayer = this.hd;
 			horseText = hd.textura;
 			// Horses with paiId not 0 send textureBase instead of textura.
 			if(hd.paiId != 0){
