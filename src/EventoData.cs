@@ -281,6 +281,7 @@ public class EventoData
 			
 			 cv =ordemSorted[i];
 			 ordemChegada.Push(cv);
+			 cv.posicao = i;
 			
 			 // Prizes go to the first four: full, half, a quarter and a tenth; the rest get
 			 // nothing.
