@@ -53,6 +53,7 @@ namespace StandIn
 			Log.Clear();
 			Input.Clear();
 			Network.Reset();
+			PlayerPrefs.Forget();
 		}
 
 		/// <summary>Destroys every object of the scene, as a level load does.</summary>

@@ -81,6 +81,9 @@ namespace UnityEngine
 		static Dictionary<string, object> values;
 		static string loadedFrom;
 
+		/// <summary>A new run reads the file again.</summary>
+		internal static void Forget() { values = null; }
+
 		static string FilePath { get { return Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt"); } }
 
 		static Dictionary<string, object> Values
