@@ -31,7 +31,6 @@ namespace UnityEngine
 		public static NetworkPlayer player { get { return new NetworkPlayer(); } }
 		public static bool isClient { get { return acting.HasValue || type == NetworkPeerType.Client; } }
 		public static NetworkPeerType peerType { get { return acting.HasValue ? NetworkPeerType.Client : type; } }
-		public static NetworkPlayer[] connections { get { return peers.ToArray(); } }
 
 		internal static void Reset()
 		{

@@ -69,8 +69,6 @@ namespace UnityEngine
 
 		public Transform transform { get { return (Transform)components[0]; } }
 
-		public GameObject gameObject { get { return this; } }
-
 		/// <summary>Active when it and every parent is active.</summary>
 		public bool active
 		{
@@ -150,7 +148,6 @@ namespace UnityEngine
 		public NetworkView networkView { get { return GetComponent<NetworkView>(); } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public ParticleEmitter particleEmitter { get { return GetComponent<ParticleEmitter>(); } }
-		public Collider collider { get { return GetComponent<Collider>(); } }
 
 		/// <summary>Takes over the state of the original after a copy; references inside the copied tree are remapped.</summary>
 		internal virtual void CopyFrom(Component original, Dictionary<Object, Object> map) { }
@@ -167,13 +164,11 @@ namespace UnityEngine
 		public bool useGUILayout = true;
 
 		public static void print(object message) { Debug.Log(message); }
-
-		public void StartCoroutine(IEnumerator routine) { Engine.StartCoroutine(this, routine); }
 	}
 
 	public enum Space { World, Self }
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		Vector3 localPos;
 		Quaternion localRot = Quaternion.identity;
@@ -264,12 +259,6 @@ namespace UnityEngine
 			}
 			return current;
 		}
-
-		public Transform Find(string name) { return FindChild(name); }
-
-		public int childCount { get { return children.Count; } }
-
-		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
 		/// <summary>This object and its active descendants, depth first, as a typed array.</summary>
 		public new Component[] GetComponentsInChildren(Type type)

@@ -71,7 +71,6 @@ namespace UnityEngine
 		}
 
 		public static float GetAxis(string name) { Hold h = Get(name); return h == null ? 0 : h.value; }
-		public static bool GetButton(string name) { Hold h = Get(name); return h != null && h.value != 0; }
 		public static bool GetButtonDown(string name) { Hold h = Get(name); return h != null && h.value != 0 && h.firstFrame == Engine.frameCount; }
 	}
 
@@ -141,7 +140,6 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) { Set(key, value); }
 		public static void SetFloat(string key, float value) { Set(key, value); }
 		public static void SetString(string key, string value) { Set(key, value ?? string.Empty); }
-		public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
 
 		public static int GetInt(string key) { object v; return Values.TryGetValue(key, out v) && v is int ? (int)v : 0; }
 		public static float GetFloat(string key) { object v; return Values.TryGetValue(key, out v) && v is float ? (float)v : 0; }
@@ -152,12 +150,9 @@ namespace UnityEngine
 	{
 		/// <summary>The host sets the folder from its settings before the first scene.</summary>
 		public static string persistentDataPath { get; set; } = Path.Combine(Path.GetTempPath(), "standin");
-		public static string loadedLevelName { get; internal set; }
 
 		/// <summary>The host loads the scene at the end of the frame.</summary>
 		public static void LoadLevel(string name) { Engine.PendingLevel = name; }
-
-		public static void Loaded(string name) { loadedLevelName = name; }
 	}
 
 	/// <summary>The art is missing: every load gives a blank placeholder texture named after its path.</summary>
@@ -352,8 +347,6 @@ namespace UnityEngine
 			return true;
 		}
 
-		public void Stop() { foreach (AnimationState s in states) Stop(s); }
-
 		static void Stop(AnimationState s)
 		{
 			s.enabled = false;
@@ -422,7 +415,6 @@ namespace UnityEngine
 		public readonly Collider collider;
 		public Collision(Collider other) { collider = other; }
 		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	public class Rigidbody : Component
