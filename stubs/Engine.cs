@@ -18,7 +18,7 @@ namespace StandIn
 		/// <summary>The scene that Application.LoadLevel asked for; the host loads it after the frame.</summary>
 		public static string PendingLevel;
 		public static readonly List<string> Errors = new List<string>();
-		public static readonly List<string> Log = new List<string>();
+		/// <summary>Where Debug.Log lines go; nowhere when null.</summary>
 		public static Action<string> OnLog;
 
 		internal static readonly List<GameObject> objects = new List<GameObject>();
@@ -50,7 +50,6 @@ namespace StandIn
 			time = 0;
 			frameCount = 0;
 			Errors.Clear();
-			Log.Clear();
 			Input.Clear();
 			Network.Reset();
 			PlayerPrefs.Forget();
@@ -136,14 +135,7 @@ namespace StandIn
 			foreach (MonoBehaviour b in behaviours) if (Runs(b)) { GUI.Restart(); Call(b, "OnGUI"); }
 			GUI.EndFrame();
 			frameCount++;
-			time += Step;
-		}
-
-		/// <summary>Runs frames for that much game time.</summary>
-		public static void Run(float seconds)
-		{
-			int frames = (int)Math.Round(seconds / Step);
-			for (int i = 0; i < frames && PendingLevel == null; i++) Frame();
+			time = frameCount * Step;
 		}
 
 		static bool Runs(MonoBehaviour b) { return b && b.enabled && b.gameObject.active; }
@@ -201,7 +193,6 @@ namespace StandIn
 
 		internal static void Write(string line)
 		{
-			Log.Add(line);
 			if (OnLog != null) OnLog(line);
 		}
 
@@ -360,13 +351,6 @@ namespace StandIn
 
 		internal static GameObject Find(string name)
 		{
-			if (name.Contains("/"))
-			{
-				string[] parts = name.TrimStart('/').Split(new[] { '/' }, 2);
-				GameObject root = Find(parts[0]);
-				Transform found = root == null ? null : root.transform.FindChild(parts[1]);
-				return found == null ? null : found.gameObject;
-			}
 			foreach (GameObject go in objects) if (go.name == name && go.active && go) return go;
 			return null;
 		}

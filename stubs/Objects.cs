@@ -38,11 +38,6 @@ namespace UnityEngine
 		/// <summary>A deep copy: a game object (or a component's game object) with its children and components.</summary>
 		public static Object Instantiate(Object original) { return Engine.Instantiate(original, null, null, null); }
 
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			return Engine.Instantiate(original, position, rotation, null);
-		}
-
 		public static void Destroy(Object target) { Engine.Destroy(target); }
 
 		public static Object[] FindObjectsOfType(Type type) { return Engine.FindObjectsOfType(type); }
@@ -57,8 +52,6 @@ namespace UnityEngine
 		internal bool activeSelf = true;
 		internal bool isAsset;
 		public string tag = "Untagged";
-
-		public GameObject() : this("New Game Object") { }
 
 		public GameObject(string name)
 		{
