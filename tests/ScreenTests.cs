@@ -143,6 +143,25 @@ public class ScreenTests
 		Assert.Equal(2, Player.GetNumHorses());
 	}
 
+	[Theory]
+	[InlineData(1, "Breed:$2000")]
+	[InlineData(2, "Breed:$4000")]
+	[InlineData(8, "Breed:$6000")]
+	[InlineData(20, "Breed:$10000")]
+	public void BreedingFeeRisesWithTheFoalsBred(int bred, string fee)
+	{
+		new Session(save: () => { PlayerPrefs.SetInt("breedslen", bred); PlayerPrefs.SetInt(GameData.JUMPPACK, 1); PlayerPrefs.SetFloat("cash", 99999); })
+			.Menu().Do("click Stable", "click Breeding");
+		Assert.True(Shows(fee));
+	}
+
+	[Fact]
+	public void BreedingStopsAtFiveHorses()
+	{
+		With(99999, true, 1, 2, 3, 4, 5).Menu().Do("click Stable", "click Breeding", "click Select");
+		Assert.True(Shows("The limit is 5 horses") && Shows("Select the Female"));
+	}
+
 	[Fact]
 	public void EventListPagesSixEventsAndShowsTheRecord()
 	{
