@@ -71,7 +71,15 @@ public class Host
 
 	public void Execute(string line)
 	{
-		line = line.Trim();
+		try { Command(line.Trim()); }
+		catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException)
+		{
+			output.WriteLine("bad command: " + line);
+		}
+	}
+
+	void Command(string line)
+	{
 		if (line.Length == 0 || line.StartsWith("#")) return;
 		int space = line.IndexOf(' ');
 		string command = space < 0 ? line : line.Substring(0, space);
