@@ -2,7 +2,6 @@
 // destroyed objects), GameObject, Component and its old shortcut properties, Behaviour,
 // MonoBehaviour and the Transform hierarchy. The frame loop that drives them is StandIn.Engine.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using StandIn;
 

@@ -20,7 +20,6 @@ public sealed class Session
 		IABControl.showMenu = true;
 		Dir = dir ?? Path.Combine(Path.GetTempPath(), "showjumping-" + Guid.NewGuid().ToString("N"));
 		Application.persistentDataPath = Dir;
-		Engine.Reset();
 		if (save != null) save();
 		Host = new Host(Out, false);
 		Host.Start(scene, width, height, Dir);
