@@ -7,7 +7,7 @@ using UnityEngine;
 
 /// <summary>
 /// Does the Unity player's part: builds the scene that Application.LoadLevel names, runs frames,
-/// carries out the commands of DESIGN.md and prints what the last frame drew.
+/// carries out the commands listed in README.md and prints what the last frame drew.
 /// </summary>
 public class Host
 {
