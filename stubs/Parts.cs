@@ -325,7 +325,7 @@ namespace UnityEngine
 		public bool Play(string name)
 		{
 			foreach (AnimationState s in states) if (s.name != name) Stop(s);
-			return Start(name, -1);
+			return Start(name);
 		}
 
 		public void CrossFade(string name) { CrossFade(name, 0.3f); }
@@ -335,10 +335,10 @@ namespace UnityEngine
 		{
 			foreach (AnimationState s in states)
 				if (s.name != name && s.enabled && s.fadeLeft < 0) s.fadeLeft = fadeLength;
-			Start(name, fadeLength);
+			Start(name);
 		}
 
-		bool Start(string name, float fadeLength)
+		bool Start(string name)
 		{
 			AnimationState target = this[name];
 			if (target == null) return false;
