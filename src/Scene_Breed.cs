@@ -163,6 +163,8 @@ public class Scene_Breed : MonoBehaviour
 			this.msgUp = "Select the Male";
 			this.btnOkLabel = "Select";
 			this.SetGroup(3);
+			// Without an own horse SetGroup(3) wraps to group 1, which does not refresh itself.
+			this.GetDataFromHorse(1);
 		}
 		else if (aEstado == 2)
 		{
@@ -362,9 +364,8 @@ public class Scene_Breed : MonoBehaviour
 		this.vita = horsesData.vitalidade;
 		this.preco = horsesData.valor;
         // Rent is 30% of the horse's value, truncated to int. Example: value 1000 gives rent 300.
-        // Own horses in group 3 are still charged. The 0 branch applies only to group 4, which
-        // SetGroup never sets.
-        if (this.groupSel == 4)
+        // Own horses in group 3 are not charged.
+        if (this.groupSel == 3)
         {
             this.preco = 0;
         }

@@ -127,7 +127,7 @@ public class ScreenTests
 		Session s = With(5000, false, 1).Menu().Do("click Stable", "click Breeding");
 		Assert.True(Shows("Select the Female") && Shows("breed 1:$500"));
 		s.Do("click Select");
-		Assert.True(Shows("Select the Male") && Shows("My Horses"));
+		Assert.True(Shows("Select the Male") && Shows("My Horses") && Shows("M. rent:$0"));
 		s.Do("click Select", "click Next");
 		Assert.True(Shows("Invalid name.Tap the name field to edit"));
 		s.Do("type Comet", "click Next", "click Confirm");
@@ -141,6 +141,15 @@ public class ScreenTests
 		s.Restart().Do("click Start");
 		Assert.Equal("Comet", GameData.Instance.GetHorseById(91).nome);
 		Assert.Equal(2, Player.GetNumHorses());
+	}
+
+	[Fact]
+	public void BreedingWithoutAHorseTakesTheMaleShownFromGroupOne()
+	{
+		Session s = With(5000, false).Menu().Do("click Stable", "click Breeding", "click Select");
+		Assert.True(Shows("Red Quarter") && Shows("M. rent:$375"));
+		s.Do("click Select");
+		Assert.True(Shows("Next"));
 	}
 
 	[Theory]
