@@ -186,11 +186,15 @@ public class GameData : object {
 				hdBreed.paiId = PlayerPrefs.GetInt("breedpaiid"+i);
 				hdBreed.maeId = PlayerPrefs.GetInt("breedmaeid"+i);
 				hdBreed.textureBase = PlayerPrefs.GetString("breedtexture"+i);
+				// Saves made before textureBase had its own key hold it under "breedtexture".
+				if(PlayerPrefs.HasKey("breedtexturebase"+i)) hdBreed.textureBase = PlayerPrefs.GetString("breedtexturebase"+i);
 				hdBreed.corVar = PlayerPrefs.GetInt("breedcorvar"+i);
 				
-				// A loaded horse is pushed only when its stored grupo is 2 or 1. Any other grupo
-				// value adds nothing to the lists.
-				if(hdBreed.grupo == 2)
+				// A loaded horse goes back to the list of its stored grupo, 3, 2 or 1. Any other
+				// grupo value adds nothing to the lists.
+				if(hdBreed.grupo == 3)
+					cavalosG3.Push(hdBreed);
+				else if(hdBreed.grupo == 2)
 					cavalosG2.Push(hdBreed);
 				else if(hdBreed.grupo == 1)
 					cavalosG1.Push(hdBreed);
@@ -367,7 +371,7 @@ i=0;
 				PlayerPrefs.SetInt("breedgrupo"+i, hdBreed.grupo);
 				PlayerPrefs.SetInt("breedpaiid"+i, hdBreed.paiId);
 				PlayerPrefs.SetInt("breedmaeid"+i, hdBreed.maeId);
-				PlayerPrefs.SetString("breedtexture"+i, hdBreed.textureBase);
+				PlayerPrefs.SetString("breedtexturebase"+i, hdBreed.textureBase);
 				PlayerPrefs.SetInt("breedcorvar"+i, hdBreed.corVar);
 	
 			}

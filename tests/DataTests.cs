@@ -19,21 +19,25 @@ public class DataTests
 		data.userData.playerData.cash = 123.5f;
 		data.userData.playerData.uniforme = 4;
 		data.userData.playerData.idCavalo1 = 91;
-		HorseData foal = new HorseData { id = 91, nome = "Comet", paiId = 44, maeId = 2, push = -3, valor = 900, textura = "33", textureBase = "33", corVar = 7 };
+		HorseData foal = new HorseData { id = 91, nome = "Comet", paiId = 44, maeId = 2, push = -3, valor = 900, textura = "33", textureBase = "21", corVar = 7 };
 		data.cavalosG1.Push(foal);
+		data.cavalosG3.Push(new HorseData { id = 92, nome = "Star", paiId = 44 });
 		data.GetHorseById(3).pushPlus = 2;
 		data.SavePlayerPrefs();
 
 		GameData again = Load();
 		Assert.Equal(123.5f, again.userData.playerData.cash);
 		Assert.Equal(4, again.userData.playerData.uniforme);
-		Assert.Equal(1, again.numBreeds);
-		Assert.Equal(91, again.maxId);
+		Assert.Equal(2, again.numBreeds);
+		Assert.Equal(92, again.maxId);
+		Assert.Equal("Star", again.GetHorseById(92).nome);
 		HorseData loaded = again.GetHorseById(91);
 		Assert.Equal("Comet", loaded.nome);
 		Assert.Equal(44, loaded.paiId);
 		Assert.Equal(1, loaded.grupo);
 		Assert.Equal(7, loaded.corVar);
+		Assert.Equal("33", loaded.textura);
+		Assert.Equal("21", loaded.textureBase);
 		Assert.Equal(2, again.GetHorseById(3).pushPlus);
 		Assert.Equal("Comet", ((HorseData)again.userData.playerData.GetHorses()[0]).nome);
 	}
