@@ -547,6 +547,8 @@ public class horse : MonoBehaviour {
 
             //tempo
             
+            // With no player horse there is no time to show.
+            if (cavalo == null) return;
             if (cavalo.currentLap <= GameData.Instance.eventoSel.voltas){
                 float tempoMostrar = Time.time - timeInicio;
                 GUI.BeginGroup(new Rect(Screen.width / 10 * 4.1f, Screen.height / 10 * 0.1f, Screen.width / 10 * 2.8f, Screen.height / 10 * 0.6f));

@@ -44,6 +44,16 @@ public class RaceTests
 	}
 
 	[Fact]
+	public void RaceWithoutAPlayerHorseDrawsItsScreen()
+	{
+		Session s = With(100, false, 1).Menu().Do("click Jumping Event", "click Enter");
+		s.Host.Execute("load horse");
+		s.Host.Execute("wait 4");
+		Assert.True(Event.estado == 1 && Shows("Leave"));
+		Assert.DoesNotContain(StandIn.Engine.Errors, e => e.StartsWith("horse."));
+	}
+
+	[Fact]
 	public void RiderCountsALapOnlyThroughBothGates()
 	{
 		Session s = Race("click Training").Until(() => Event.estado == 1, 4);
@@ -122,4 +132,5 @@ public class RaceTests
 		e.CavaloEnd(c);
 		Assert.Equal(50, e.melhorTempo);
 	}
+
 }
