@@ -55,9 +55,9 @@ public class GameUtil
 				cavs.Push(horse);
 				i++;
 			}
-			// Sorts ascending by auxiliar, so the lowest rolled score gets index 0 and the largest
+			// Sorts descending by auxiliar, so the highest rolled score gets index 0 and the largest
 			// base points.
-			cavs.Sort((objA, objB) => (int)Compare2(objA as HorseData, objB as HorseData));
+			cavs.Sort((objA, objB) => (int)Compare2(objB as HorseData, objA as HorseData));
 			i = 0;
 			while (i < cavs.length)
 			{
@@ -153,9 +153,8 @@ public class GameUtil
 			ar = GameData.Instance.cavalosG3;
 		}
 		HorseData hd = null;
-		// The int Range excludes its max, so the last entry is never chosen, and a one-entry array
-		// always gives index 0.
-		i = UnityEngine.Random.Range(0, ar.length - 1);
+		// The int Range excludes its max, so Range(0, length) can give any index of the array.
+		i = UnityEngine.Random.Range(0, ar.length);
 		hd = ar[i] as HorseData;
 		return hd.textura;
 	}

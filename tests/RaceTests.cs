@@ -133,4 +133,17 @@ public class RaceTests
 		Assert.Equal(50, e.melhorTempo);
 	}
 
+	[Fact]
+	public void SimulatedEventsGiveTheStrongestHorseTheMostPoints()
+	{
+		new Session();
+		GameData.GetInstance().LoadOrCreate();
+		EventoData e = new EventoData();
+		e.createEvento("x", "X", "t", "Scene_Jump01", 0, 100, 2, 2);
+		for (int i = 0; i < 4; i++) ((HorseData)e.cavalos[i]).push = 100 * i;
+		GameData.Instance.eventos = new UnityScript.Lang.Array();
+		GameData.Instance.eventos.Push(e);
+		new GameUtil().SimulaEvents();
+		for (int i = 1; i < 4; i++) Assert.True(((HorseData)e.cavalos[i]).pontosEvento > ((HorseData)e.cavalos[i - 1]).pontosEvento);
+	}
 }
