@@ -45,7 +45,7 @@ public class HorseJumpAjuste : MonoBehaviour {
 		coliderSaltoZOriginalT = coliderSaltoT.position.z;	
 				
 		animation["jump"].speed = animation["jump"].speed * 1;
-		animation["jump"].wrapMode = WrapMode.Loop;
+		animation["jump"].wrapMode = WrapMode.Once;
 		
 		coliderSaltoRelativeZ = transform.position.z - coliderSalto.position.z;
 		coliderSaltoRelativeY = transform.position.y - coliderSalto.position.y;
@@ -110,7 +110,7 @@ public class HorseJumpAjuste : MonoBehaviour {
 			if(animation["jump"].normalizedTime > 0.32f) deslocamento = 34;
 			
 			desl = transform.forward * Time.deltaTime * deslocamento;
-			transform.Translate(desl);
+			transform.Translate(desl, Space.World);
 			
 			// deslocando Collider
 			desl = transform.forward * deslZ;
@@ -147,14 +147,14 @@ public class HorseJumpAjuste : MonoBehaviour {
 		float zDiff = transform.position.z - coliderSaltoRelativeZ;
 		float ydiff = transform.position.y - coliderSaltoRelativeY;
 		
-		float botao = ydiff + coliderSalto.position.y;
+		float botao = ydiff;
 		Vector3 posColider = coliderSalto.position;
 		posColider.y = botao;
 		coliderSalto.position = posColider;
 		
 		// ajustar colider em Z T
 		zDiff = transform.position.z - coliderSaltoRelativeZT;
-		float botaoT = zDiff + coliderSaltoT.position.z;
+		float botaoT = zDiff;
 		
 		posColider = coliderSaltoT.position;
 		posColider.z = botaoT;
@@ -162,7 +162,7 @@ public class HorseJumpAjuste : MonoBehaviour {
 
 		
 		ydiff = transform.position.y - coliderSaltoRelativeYT;
-		float botaoY = ydiff + coliderSaltoT.position.y;
+		float botaoY = ydiff;
 		
 		posColider = coliderSaltoT.position;
 		posColider.y = botaoY;

@@ -27,9 +27,12 @@ public class PartsTests
 	[Fact]
 	public void JumpTestSceneDrivesTheCollidersFromTheTable()
 	{
-		Session s = new Session("HorseJumpAjuste").Do("click Salta", "wait 0.2");
+		Session s = new Session("HorseJumpAjuste").Do("wait 0.5");
 		Animation animation = Find<HorseJumpAjuste>().animation;
 		Transform collider = animation.transform.FindChild("ColiderSalto"), back = animation.transform.FindChild("ColiderSaltoT");
+		Vector3 rest = new Vector3(1.5f, 1.5f, -1.5f);
+		Assert.Equal(rest, new Vector3(collider.position.y, back.position.y, back.position.z));
+		s.Do("click Salta", "wait 0.2");
 		HorseCldControl table = new HorseCldControl();
 		table.createData();
 		for (int i = 0; i < 12; i++)
@@ -41,7 +44,8 @@ public class PartsTests
 			Assert.Equal(1.5f + frame.y_t, back.position.y, 3);
 		}
 		s.Do("wait 1");
-		Assert.True(animation.IsPlaying("jump") && animation["jump"].normalizedTime > 1);
+		Assert.True(animation.IsPlaying("idle") && !animation.IsPlaying("jump"));
+		Assert.Equal(rest, new Vector3(collider.position.y, back.position.y, back.position.z));
 	}
 
 	[Fact]
