@@ -49,7 +49,7 @@ public class galopetesteOld : MonoBehaviour
 			coliderSalto.position = new Vector3(coliderSalto.position.x, coliderSalto.position.y - csDesloc * Time.deltaTime, coliderSalto.position.z);
 			armature.position = new Vector3(armature.position.x, armature.position.y - amDescloc * Time.deltaTime, armature.position.z);
 		}
-		else if (animation["jump"].normalizedTime > 0.6f)
+		else if (animation["jump"].normalizedTime > 0.6f && animation["jump"].normalizedTime <= 0.8f)
 		{
 			coliderSalto.position = new Vector3(coliderSalto.position.x, coliderSalto.position.y - csDesloc * Time.deltaTime, coliderSalto.position.z);
 		}
