@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static Session;
 
-/// <summary>Jobs 9 and 10: training rounds and jumping events on the course (HorseJump, Fence, Obstaculo).</summary>
+/// <summary>Training rounds and jumping events on the course (HorseJump, Fence, Obstaculo).</summary>
 public class CourseTests
 {
 	static EventoData Event { get { return GameData.Instance.eventoSel; } }

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static Session;
 
-/// <summary>Job 14: the network race (NetWorkInstantiate, horseNet, HorseNetCamera, GameNetwork).</summary>
+/// <summary>The network race (NetWorkInstantiate, horseNet, HorseNetCamera, GameNetwork).</summary>
 public class NetworkTests
 {
 	static horseNet[] Horses() { return (horseNet[])Object.FindObjectsOfType(typeof(horseNet)); }

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static Session;
 
-/// <summary>Jobs 15 and 16: the jump test scenes, the cameras and the small parts.</summary>
+/// <summary>The jump test scenes, the cameras and the small parts.</summary>
 public class PartsTests
 {
 	sealed class Table : HorseCldControl

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static Session;
 
-/// <summary>Job 13: the lap race (horse, AICavalo, Aplausos) and the lap scoring in EventoData.</summary>
+/// <summary>The lap race (horse, AICavalo, Aplausos) and the lap scoring in EventoData.</summary>
 public class RaceTests
 {
 	static EventoData Event { get { return GameData.Instance.eventoSel; } }

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Session;
 
-/// <summary>Jobs 1 to 8, 11 and 12: the screens, driven through the player as a person would.</summary>
+/// <summary>The screens, driven through the player as a person would.</summary>
 public class ScreenTests
 {
 	[Theory]
