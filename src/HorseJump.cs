@@ -230,11 +230,11 @@ public class HorseJump : MonoBehaviour
 		useGUILayout = false;
 		// Sizes use Screen.width / 10 in integer division before scaling, so on a 1024-wide screen
 		// one unit is 102, not 102.4. Button squares are sized from width on both axes.
-		rectJump = new Rect((float)(Screen.width / 10) * 7.9f, (float)(Screen.height / 10) * 6f, Screen.width / 10 * 2, Screen.width / 10 * 2);
-		rectPushUp = new Rect((float)(Screen.width / 10) * 0.1f, (float)(Screen.height / 10) * 4.5f, (float)(Screen.width / 10) * 1.4f, (float)(Screen.width / 10) * 1.4f);
-		rectPushDown = new Rect((float)(Screen.width / 10) * 0.1f, (float)(Screen.height / 10) * 7f, (float)(Screen.width / 10) * 1.4f, (float)(Screen.width / 10) * 1.4f);
-		rectLeft = new Rect((float)(Screen.width / 10) * 7.9f, (float)((Screen.height / 10) * 3f), Screen.width / 10 * 2, Screen.width / 10 * 2);
-		rectRight = new Rect((float)(Screen.width / 10) * 7.9f, (float)((Screen.height / 10) * 5f), Screen.width / 10 * 2, Screen.width / 10 * 2);
+		rectJump = new Rect(Screen.width / 10 * 7.9f, Screen.height / 10 * 6f, Screen.width / 10 * 2, Screen.width / 10 * 2);
+		rectPushUp = new Rect(Screen.width / 10 * 0.1f, Screen.height / 10 * 4.5f, Screen.width / 10 * 1.4f, Screen.width / 10 * 1.4f);
+		rectPushDown = new Rect(Screen.width / 10 * 0.1f, Screen.height / 10 * 7f, Screen.width / 10 * 1.4f, Screen.width / 10 * 1.4f);
+		rectLeft = new Rect(Screen.width / 10 * 7.9f, Screen.height / 10 * 3f, Screen.width / 10 * 2, Screen.width / 10 * 2);
+		rectRight = new Rect(Screen.width / 10 * 7.9f, Screen.height / 10 * 5f, Screen.width / 10 * 2, Screen.width / 10 * 2);
 		attSelecionado = false;
 		fim = false;
 		// The side camera is optional. When it is missing, the AI runs keep using the main camera.
@@ -259,7 +259,6 @@ public class HorseJump : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		HorseJump horseJump = this;
 		GalopeGameObject = base.transform.FindChild("GalopeGameObject");
 		TroteGameObject = base.transform.FindChild("TroteGameObject");
 		GameObject gameObject = GameObject.Find("ApplauseOBJ");
@@ -273,9 +272,9 @@ public class HorseJump : MonoBehaviour
 			AplausosObject2 = gameObject.transform;
 		}
 		usaACC = 1;
-		vital = (float)GameData.Instance.vitalidadeBase;
-		resistencia = (float)GameData.Instance.resistenciaBase;
-		impulsao = (float)GameData.Instance.pushMaxBase;
+		vital = GameData.Instance.vitalidadeBase;
+		resistencia = GameData.Instance.resistenciaBase;
+		impulsao = GameData.Instance.pushMaxBase;
 		yOriginal = base.transform.position.y;
 		coliderSalto = base.transform.FindChild("ColiderSalto");
 		localBlocoPos = coliderSalto.localPosition;
@@ -313,8 +312,8 @@ public class HorseJump : MonoBehaviour
 		// Spawn pose, restored at the start of every run by SetupHorse and SetupHorseAI.
 		posOriginal = base.transform.position;
 		rotOriginal = base.transform.rotation;
-		horseJump.SetTexturePlayer();
-		horseJump.SetShadowMode();
+		SetTexturePlayer();
+		SetShadowMode();
 	}
 
 	private void SetShadowMode()
@@ -401,7 +400,6 @@ public class HorseJump : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		HorseJump horseJump = this;
 		if (Time.frameCount % 30 == 0)
 		{
 			GC.Collect();
@@ -472,7 +470,7 @@ public class HorseJump : MonoBehaviour
 			// is above 0.75, a new random target is drawn.
 			if (push == pushMinAI && !(staminaCorrent <= 0.75f))
 			{
-				horseJump.SetRndPush();
+				SetRndPush();
 			}
 		}
 		else if (autoDirection)
@@ -538,30 +536,30 @@ public class HorseJump : MonoBehaviour
 			{
 				base.animation["idle"].speed = 1f;
 				base.animation.CrossFade("idle");
-				horseJump.StopSound(GalopeGameObject);
-				horseJump.StopSound(TroteGameObject);
+				StopSound(GalopeGameObject);
+				StopSound(TroteGameObject);
 			}
 			else if (!(speed > 30f) && salto == 0f)
 			{
 				base.animation["trot"].speed = 1f;
 				base.animation.CrossFade("trot");
-				horseJump.StopSound(GalopeGameObject);
-				horseJump.PlaySound(TroteGameObject);
+				StopSound(GalopeGameObject);
+				PlaySound(TroteGameObject);
 			}
 			else if (!(speed <= 30f) && salto == 0f)
 			{
 				base.animation["run"].speed = speed / 30f * 0.9f;
 				base.animation.CrossFade("run", 0.2f);
-				horseJump.StopSound(TroteGameObject);
-				horseJump.PlaySound(GalopeGameObject);
+				StopSound(TroteGameObject);
+				PlaySound(GalopeGameObject);
 			}
 		}
 		else
 		{
-			horseJump.StopSound(GalopeGameObject);
-			horseJump.StopSound(TroteGameObject);
+			StopSound(GalopeGameObject);
+			StopSound(TroteGameObject);
 		}
-		horseJump.controleProva(false);
+		controleProva(false);
 		// The horse root is never allowed below its start height, for example while a jump clip
 		// ends.
 		if (!(base.transform.position.y >= yOriginal))
@@ -580,7 +578,6 @@ public class HorseJump : MonoBehaviour
 	/// </summary>
 	private void controleProva(bool aSimulacao)
 	{
-		HorseJump horseJump = this;
 		if (RuntimeServices.EqualityOperator(cavalo, null))
 		{
 			return;
@@ -607,11 +604,11 @@ public class HorseJump : MonoBehaviour
 					// second.
 					if (cavalo.faults < 2)
 					{
-						horseJump.PlaySound(AplausosObject);
+						PlaySound(AplausosObject);
 					}
 					else
 					{
-						horseJump.PlaySound(AplausosObject2);
+						PlaySound(AplausosObject2);
 					}
 				}
 				cavalo.completeEvent = true;
@@ -667,7 +664,6 @@ public class HorseJump : MonoBehaviour
 	/// </summary>
 	public virtual void OnGUI()
 	{
-		HorseJump horseJump = this;
 		if (!(btnTexture != null))
 		{
 			return;
@@ -684,9 +680,9 @@ public class HorseJump : MonoBehaviour
 		{
 			GUI.skin = customSkin;
 		}
-		horseJump.ButtonsGUI();
-		horseJump.MenuGUI();
-		horseJump.MarcadoresGUI();
+		ButtonsGUI();
+		MenuGUI();
+		MarcadoresGUI();
 	}
 
 	/// <summary>
@@ -695,7 +691,6 @@ public class HorseJump : MonoBehaviour
 	/// </summary>
 	private void ButtonsGUI()
 	{
-		HorseJump horseJump = this;
 		if (GameData.Instance.eventoSel.estado == 2)
 		{
 			return;
@@ -705,7 +700,7 @@ public class HorseJump : MonoBehaviour
 		{
 			if (GUI.RepeatButton(rectJump, btnTextureJump, elementtransp) && GameData.Instance.eventoSel.estado == 1 && salto == 0f && !(push < pushMinForJump))
 			{
-				horseJump.Jump(false);
+				Jump(false);
 			}
 			if (GUI.RepeatButton(rectPushUp, btnTexture1, elementtransp) && salto == 0f)
 			{
@@ -724,11 +719,11 @@ public class HorseJump : MonoBehaviour
 			num = Input.GetAxis("Horizontal");
 			if (!(num <= 0f))
 			{
-				horseJump.TurnRight(35f);
+				TurnRight(35f);
 			}
 			else if (!(num >= 0f))
 			{
-				horseJump.TurnLeft(35f);
+				TurnLeft(35f);
 			}
 			num = Input.GetAxis("Vertical");
 			if (!(num <= 0f))
@@ -748,7 +743,7 @@ public class HorseJump : MonoBehaviour
 			}
 			if (Input.GetButtonDown("Jump") && GameData.Instance.eventoSel.estado == 1 && salto == 0f && !(push < pushMinForJump))
 			{
-				horseJump.Jump(false);
+				Jump(false);
 			}
 		}
 		else
@@ -775,7 +770,7 @@ public class HorseJump : MonoBehaviour
 				vector = new Vector2(x, height - position.y);
 				if ((rectJump.Contains(touches[num2].position) || rectJump.Contains(vector)) && GameData.Instance.eventoSel.estado == 1 && salto == 0f && !(push < pushMinForJump))
 				{
-					horseJump.Jump(false);
+					Jump(false);
 				}
 				if (rectPushUp.Contains(touches[num2].position) || rectPushUp.Contains(vector))
 				{
@@ -791,11 +786,11 @@ public class HorseJump : MonoBehaviour
 				{
 					if (rectLeft.Contains(touches[num2].position) || rectLeft.Contains(vector))
 					{
-						horseJump.TurnLeft(70f);
+						TurnLeft(70f);
 					}
 					if (rectRight.Contains(touches[num2].position) || rectRight.Contains(vector))
 					{
-						horseJump.TurnRight(70f);
+						TurnRight(70f);
 					}
 				}
 			}
@@ -829,7 +824,6 @@ public class HorseJump : MonoBehaviour
 	/// </summary>
 	public virtual void UpdateJump()
 	{
-		HorseJump horseJump = this;
 		Vector3 vector = default(Vector3);
 		Quaternion rotation;
 		Vector3 position = coliderSalto.position;
@@ -864,7 +858,7 @@ public class HorseJump : MonoBehaviour
 					deslZT = cldData.z_t - lastZT;
 					lastZT = cldData.z_t;
 				}
-				horseJump.AdjustYJump();
+				AdjustYJump();
 				vector = base.transform.forward * deslZ;
 				coliderSalto.transform.Translate(vector, Space.World);
 				vector = base.transform.forward * deslZT;
@@ -905,7 +899,7 @@ public class HorseJump : MonoBehaviour
 		// fires only once.
 		if (GameData.Instance.eventoSel.estado == 2 && !(Time.time < timeToJump))
 		{
-			horseJump.Jump(true);
+			Jump(true);
 		}
 	}
 
@@ -948,35 +942,35 @@ public class HorseJump : MonoBehaviour
 
 	private void MarcadoresGUI()
 	{
-		float num = (float)(Screen.width / 10) * 3.5f;
-		float num2 = (float)(Screen.height / 10) * 0.7f;
+		float num = Screen.width / 10 * 3.5f;
+		float num2 = Screen.height / 10 * 0.7f;
 		float num3 = default(float);
-		GUI.BeginGroup(new Rect((float)(Screen.width / 10) * 6.4f, (float)(Screen.height / 10) * 0.1f, num, num2));
-		GUI.Box(new Rect((float)0, (float)0, num / 10f * 10f, num2), string.Empty);
-		GUI.Label(new Rect((float)0, (float)0, num / 10f * 4f, num2), "Stamina");
+		GUI.BeginGroup(new Rect(Screen.width / 10 * 6.4f, Screen.height / 10 * 0.1f, num, num2));
+		GUI.Box(new Rect(0, 0, num / 10f * 10f, num2), string.Empty);
+		GUI.Label(new Rect(0, 0, num / 10f * 4f, num2), "Stamina");
 		num3 = num / 10f * 6f;
-		GUI.Box(new Rect(num / 10f * 4f, (float)0, num3, num2), string.Empty);
+		GUI.Box(new Rect(num / 10f * 4f, 0, num3, num2), string.Empty);
 		// The stamina bar spans staminaMin to staminaMax. A value of 0.6 fills (0.6 − 0.2) / 0.8 =
 		// 50%.
 		float num4 = staminaMax - staminaMin;
 		float num5 = staminaCorrent - staminaMin;
-		GUI.Box(new Rect(num / 10f * 4f, (float)0, num5 / num4 * num3, num2), string.Empty, estiloBarra1);
+		GUI.Box(new Rect(num / 10f * 4f, 0, num5 / num4 * num3, num2), string.Empty, estiloBarra1);
 		GUI.EndGroup();
-		GUI.BeginGroup(new Rect((float)(Screen.width / 10) * 6.4f, (float)(Screen.height / 10) * 0.9f, num, num2));
-		GUI.Box(new Rect((float)0, (float)0, num / 10f * 10f, num2), string.Empty);
-		GUI.Label(new Rect((float)0, (float)0, num / 10f * 4f, num2), "Speed");
+		GUI.BeginGroup(new Rect(Screen.width / 10 * 6.4f, Screen.height / 10 * 0.9f, num, num2));
+		GUI.Box(new Rect(0, 0, num / 10f * 10f, num2), string.Empty);
+		GUI.Label(new Rect(0, 0, num / 10f * 4f, num2), "Speed");
 		num3 = num / 10f * 6f;
-		GUI.Box(new Rect(num / 10f * 4f, (float)0, num3, num2), string.Empty);
-		GUI.Box(new Rect(num / 10f * 4f, (float)0, push / pushMaximo * num3, num2), string.Empty, estiloBarra1);
+		GUI.Box(new Rect(num / 10f * 4f, 0, num3, num2), string.Empty);
+		GUI.Box(new Rect(num / 10f * 4f, 0, push / pushMaximo * num3, num2), string.Empty, estiloBarra1);
 		GUI.EndGroup();
 		if (!RuntimeServices.EqualityOperator(cavalo, null))
 		{
 			GUI.contentColor = Color.white;
-			GUI.Box(new Rect((float)Screen.width * 0.01f, (float)Screen.height * 0.01f, (float)(Screen.width / 10) * 2.9f, (float)(Screen.height / 10) * 0.7f), cavalo.nome);
+			GUI.Box(new Rect(Screen.width * 0.01f, Screen.height * 0.01f, Screen.width / 10 * 2.9f, Screen.height / 10 * 0.7f), cavalo.nome);
 			GUI.contentColor = Color.white;
-			GUI.Box(new Rect((float)Screen.width * 0.01f, (float)Screen.height * 0.08f, (float)(Screen.width / 10) * 2.9f, (float)(Screen.height / 10) * 0.7f), "Time: " + GameUtil.secondsToTime(cavalo.totalSeconds));
-			GUI.Box(new Rect((float)Screen.width * 0.01f, (float)Screen.height * 0.15f, (float)(Screen.width / 10) * 2.9f, (float)(Screen.height / 10) * 0.7f), "Obstacles:" + cavalo.obstaculos + "/" + GameData.Instance.eventoSel.numObstaculos);
-			GUI.Box(new Rect((float)Screen.width * 0.01f, (float)Screen.height * 0.22f, (float)(Screen.width / 10) * 2.9f, (float)(Screen.height / 10) * 0.7f), "Faults: " + cavalo.faults);
+			GUI.Box(new Rect(Screen.width * 0.01f, Screen.height * 0.08f, Screen.width / 10 * 2.9f, Screen.height / 10 * 0.7f), "Time: " + GameUtil.secondsToTime(cavalo.totalSeconds));
+			GUI.Box(new Rect(Screen.width * 0.01f, Screen.height * 0.15f, Screen.width / 10 * 2.9f, Screen.height / 10 * 0.7f), "Obstacles:" + cavalo.obstaculos + "/" + GameData.Instance.eventoSel.numObstaculos);
+			GUI.Box(new Rect(Screen.width * 0.01f, Screen.height * 0.22f, Screen.width / 10 * 2.9f, Screen.height / 10 * 0.7f), "Faults: " + cavalo.faults);
 		}
 	}
 
@@ -988,7 +982,6 @@ public class HorseJump : MonoBehaviour
 	private void MenuGUI()
 	{
 		bool flag = true;
-		HorseJump horseJump = this;
 		HorseData horseData = null;
 		if (GameData.Instance.eventoSel.estado == 0)
 		{
@@ -997,15 +990,15 @@ public class HorseJump : MonoBehaviour
 				int num = 0;
 				if (submenuPlayer)
 				{
-					if (GUI.Button(new Rect((float)(Screen.width / 10) * 3.5f, (float)(Screen.height / 10) * 6.4f, (float)(Screen.width / 10) * 3f, (float)(Screen.height / 10) * 1f), "Play"))
+					if (GUI.Button(new Rect(Screen.width / 10 * 3.5f, Screen.height / 10 * 6.4f, Screen.width / 10 * 3f, Screen.height / 10 * 1f), "Play"))
 					{
 						autoDirection = true;
-						horseJump.SetupHorse();
+						SetupHorse();
 					}
-					if (GUI.Button(new Rect((float)(Screen.width / 10) * 3.5f, (float)(Screen.height / 10) * 8.8f, (float)(Screen.width / 10) * 3f, (float)(Screen.height / 10) * 1f), "Only watch."))
+					if (GUI.Button(new Rect(Screen.width / 10 * 3.5f, Screen.height / 10 * 8.8f, Screen.width / 10 * 3f, Screen.height / 10 * 1f), "Only watch."))
 					{
-						horseJump.SetupHorseAI(GameData.Instance.eventoSel.cavaloPlayer, 0);
-						horseJump.SetTexturePlayer();
+						SetupHorseAI(GameData.Instance.eventoSel.cavaloPlayer, 0);
+						SetTexturePlayer();
 					}
 				}
 				else
@@ -1024,28 +1017,28 @@ public class HorseJump : MonoBehaviour
 						UnityRuntimeServices.Update(enumerator, horseData2);
 						break;
 					}
-					if (!RuntimeServices.EqualityOperator(horseData, null) && GUI.Button(new Rect((float)(Screen.width / 10) * 3.55f, (float)(Screen.height / 10) * 6.5f, (float)(Screen.width / 10) * 2.9f, (float)(Screen.height / 10) * 1f), "Watch " + horseData.nome))
+					if (!RuntimeServices.EqualityOperator(horseData, null) && GUI.Button(new Rect(Screen.width / 10 * 3.55f, Screen.height / 10 * 6.5f, Screen.width / 10 * 2.9f, Screen.height / 10 * 1f), "Watch " + horseData.nome))
 					{
 						autoDirection = false;
-						horseJump.SetupHorseAI(horseData, num);
+						SetupHorseAI(horseData, num);
 					}
 					if (GameData.Instance.eventoSel.cavaloPlayer.completeEvent)
 					{
-						if (GUI.Button(new Rect((float)(Screen.width / 10) * 3.55f, (float)(Screen.height / 10) * 7.8f, (float)(Screen.width / 10) * 2.9f, (float)(Screen.height / 10) * 1f), "Skip to results"))
+						if (GUI.Button(new Rect(Screen.width / 10 * 3.55f, Screen.height / 10 * 7.8f, Screen.width / 10 * 2.9f, Screen.height / 10 * 1f), "Skip to results"))
 						{
-							horseJump.SkipToResults();
+							SkipToResults();
 						}
 					}
-					else if (GUI.Button(new Rect((float)(Screen.width / 10) * 3.55f, (float)(Screen.height / 10) * 7.8f, (float)(Screen.width / 10) * 2.9f, (float)(Screen.height / 10) * 1f), "Play my Turn"))
+					else if (GUI.Button(new Rect(Screen.width / 10 * 3.55f, Screen.height / 10 * 7.8f, Screen.width / 10 * 2.9f, Screen.height / 10 * 1f), "Play my Turn"))
 					{
 						submenuPlayer = true;
 					}
 				}
 			}
-			else if (GUI.Button(new Rect((float)(Screen.width / 10) * 3.5f, (float)(Screen.height / 10) * 6.4f, (float)(Screen.width / 10) * 3f, (float)(Screen.height / 10) * 1f), "Play"))
+			else if (GUI.Button(new Rect(Screen.width / 10 * 3.5f, Screen.height / 10 * 6.4f, Screen.width / 10 * 3f, Screen.height / 10 * 1f), "Play"))
 			{
 				autoDirection = true;
-				horseJump.SetupHorse();
+				SetupHorse();
 			}
 		}
 		if (GameData.Instance.eventoSel.estado != 3)
@@ -1053,7 +1046,7 @@ public class HorseJump : MonoBehaviour
 			Color backgroundColor = GUI.backgroundColor;
 			backgroundColor.a = 0.9f;
 			GUI.backgroundColor = backgroundColor;
-			if (GUI.Button(new Rect((float)(Screen.width / 10) * 3.6f, (float)(Screen.height / 10) * 0.1f, (float)(Screen.width / 10) * 1.2f, (float)(Screen.height / 10) * 0.8f), "Leave"))
+			if (GUI.Button(new Rect(Screen.width / 10 * 3.6f, Screen.height / 10 * 0.1f, Screen.width / 10 * 1.2f, Screen.height / 10 * 0.8f), "Leave"))
 			{
 				// Leaving before the results still charges the event cost, and it is saved
 				// immediately.
@@ -1067,9 +1060,9 @@ public class HorseJump : MonoBehaviour
 			Color backgroundColor2 = GUI.backgroundColor;
 			backgroundColor2.a = 0.9f;
 			GUI.backgroundColor = backgroundColor2;
-			if (GUI.Button(new Rect((float)(Screen.width / 10) * 4.9f, (float)(Screen.height / 10) * 0.1f, (float)(Screen.width / 10) * 1.4f, (float)(Screen.height / 10) * 0.8f), "Simulate"))
+			if (GUI.Button(new Rect(Screen.width / 10 * 4.9f, Screen.height / 10 * 0.1f, Screen.width / 10 * 1.4f, Screen.height / 10 * 0.8f), "Simulate"))
 			{
-				horseJump.SkipHorse();
+				SkipHorse();
 			}
 		}
 		if (GameData.Instance.eventoSel.estado == 3)
@@ -1082,18 +1075,18 @@ public class HorseJump : MonoBehaviour
 				// The attribute panel shows only after a finished single-rider event (fim).
 				if (fim == flag)
 				{
-					horseJump.DistribiuAtt();
-					if (GUI.Button(new Rect((float)(Screen.width / 10) * 3.5f, (float)Screen.height * 0.88f, (float)(Screen.width / 10) * 3f, (float)(Screen.height / 10) * 1f), "Menu"))
+					DistribiuAtt();
+					if (GUI.Button(new Rect(Screen.width / 10 * 3.5f, Screen.height * 0.88f, Screen.width / 10 * 3f, Screen.height / 10 * 1f), "Menu"))
 					{
 						Application.LoadLevel("Scene_Menu");
 					}
 				}
-				else if (GUI.Button(new Rect((float)(Screen.width / 10) * 3.6f, (float)(Screen.height / 10) * 0.1f, (float)(Screen.width / 10) * 1.2f, (float)(Screen.height / 10) * 0.8f), "Leave"))
+				else if (GUI.Button(new Rect(Screen.width / 10 * 3.6f, Screen.height / 10 * 0.1f, Screen.width / 10 * 1.2f, Screen.height / 10 * 0.8f), "Leave"))
 				{
 					Application.LoadLevel("Scene_Menu");
 				}
 			}
-			else if (GUI.Button(new Rect((float)(Screen.width / 10) * 3.5f, (float)(Screen.height / 10) * 7.5f, (float)(Screen.width / 10) * 2.8f, (float)(Screen.height / 10) * 1.1f), "Results"))
+			else if (GUI.Button(new Rect(Screen.width / 10 * 3.5f, Screen.height / 10 * 7.5f, Screen.width / 10 * 2.8f, Screen.height / 10 * 1.1f), "Results"))
 			{
 				Application.LoadLevel("Scene_Results");
 			}
@@ -1102,14 +1095,13 @@ public class HorseJump : MonoBehaviour
 
 	public virtual void JumpGUI()
 	{
-		HorseJump horseJump = this;
 		if (GameData.Instance.eventoSel.estado != 1)
 		{
 			return;
 		}
-		if (btnTexture != null && GUI.Button(new Rect((float)(Screen.width / 10) * 8.5f, (float)(Screen.height / 10) * 3.2f, (float)(Screen.width / 10), (float)(Screen.width / 10)), btnTextureJump) && salto == 0f && !(push < pushMinForJump))
+		if (btnTexture != null && GUI.Button(new Rect(Screen.width / 10 * 8.5f, Screen.height / 10 * 3.2f, Screen.width / 10, Screen.width / 10), btnTextureJump) && salto == 0f && !(push < pushMinForJump))
 		{
-			horseJump.Jump(false);
+			Jump(false);
 		}
 	}
 
@@ -1137,7 +1129,7 @@ public class HorseJump : MonoBehaviour
 		{
 			sorte = UnityEngine.Random.Range(0.65f, 0.9f);
 		}
-		num = (float)(impulsao - GameData.Instance.menorImpulsao) * 0.1f;
+		num = (impulsao - GameData.Instance.menorImpulsao) * 0.1f;
 		saltoVariavel = num * staminaCorrent;
 		float num2 = 2.3f;
 		if (cavalo.grupo == 1)
@@ -1188,7 +1180,6 @@ public class HorseJump : MonoBehaviour
 	/// </summary>
 	private void SetupHorseAI(HorseData aHorse, int aIdx)
 	{
-		HorseJump horseJump = this;
 		vital = GameData.Instance.vitalidadeBase;
 		resistencia = GameData.Instance.resistenciaBase;
 		impulsao = GameData.Instance.pushMaxBase;
@@ -1252,7 +1243,7 @@ public class HorseJump : MonoBehaviour
 		{
 			camPrincipal.enabled = false;
 		}
-		horseJump.SetRndPush();
+		SetRndPush();
 		staminaCorrent = 1f;
 	}
 
@@ -1362,10 +1353,9 @@ public class HorseJump : MonoBehaviour
 
 	private void SkipHorse()
 	{
-		HorseJump horseJump = this;
 		// Simulating completes the current horse through controleProva, so it counts as finished.
 		// The horse is then halted.
-		horseJump.Simulate(cavalo, true);
+		Simulate(cavalo, true);
 		push = 0f;
 		pushTarget = 0f;
 		salto = 0f;
@@ -1377,7 +1367,6 @@ public class HorseJump : MonoBehaviour
 	/// </summary>
 	private void SkipToResults()
 	{
-		HorseJump horseJump = this;
 		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(GameData.Instance.eventoSel.cavalos);
 		while (enumerator.MoveNext())
 		{
@@ -1385,7 +1374,7 @@ public class HorseJump : MonoBehaviour
 			HorseData horseData = ((current as HorseData) ?? ((HorseData)RuntimeServices.Coerce(current, typeof(HorseData))));
 			if (!horseData.completeEvent)
 			{
-				horseJump.Simulate(horseData, false);
+				Simulate(horseData, false);
 				UnityRuntimeServices.Update(enumerator, horseData);
 				horseData.completeEvent = true;
 				UnityRuntimeServices.Update(enumerator, horseData);
@@ -1405,12 +1394,11 @@ public class HorseJump : MonoBehaviour
 	/// </summary>
 	private void Simulate(HorseData aHorse, bool controleProva)
 	{
-		HorseJump horseJump = this;
 		// The score uses the stats loaded for the currently configured horse, not values read from
 		// aHorse.
 		float num = vital * 100f + resistencia + impulsao;
-		float num2 = (float)GameData.Instance.vitalidadeBase * 100f + (float)GameData.Instance.resistenciaBase + (float)GameData.Instance.pushMaxBase;
-		float num3 = (float)GameData.Instance.eventoSel.tempoBase;
+		float num2 = GameData.Instance.vitalidadeBase * 100f + GameData.Instance.resistenciaBase + GameData.Instance.pushMaxBase;
+		float num3 = GameData.Instance.eventoSel.tempoBase;
 		num3 -= UnityEngine.Random.Range(num * 0.1f, num * 0.15f);
 		aHorse.totalSeconds = num3;
 		int num4 = 4 - aHorse.faults;
@@ -1434,7 +1422,7 @@ public class HorseJump : MonoBehaviour
 		aHorse.obstaculos = GameData.Instance.eventoSel.numObstaculos;
 		if (controleProva)
 		{
-			horseJump.controleProva(true);
+			this.controleProva(true);
 		}
 	}
 
@@ -1485,8 +1473,8 @@ public class HorseJump : MonoBehaviour
 	/// </summary>
 	private void DistribiuAtt()
 	{
-		int num = (int)((float)Screen.width * 0.52f);
-		int num2 = (int)((float)Screen.height * 0.4f);
+		int num = (int)(Screen.width * 0.52f);
+		int num2 = (int)(Screen.height * 0.4f);
 		int maxAtt = GameUtil.GetMaxAtt(cavalo);
 		int maxAttIndividual = GameUtil.GetMaxAttIndividual(cavalo);
 		int attTotal = GameUtil.GetAttTotal(cavalo);
@@ -1494,17 +1482,17 @@ public class HorseJump : MonoBehaviour
 		{
 			return;
 		}
-		GUI.BeginGroup(new Rect((float)((Screen.width - num) / 2 + 10), (float)((Screen.height - num2) / 2), num, num2));
+		GUI.BeginGroup(new Rect((Screen.width - num) / 2 + 10, (Screen.height - num2) / 2, num, num2));
 		GUI.contentColor = Color.white;
-		GUI.Box(new Rect((float)0, (float)0, num, num2), string.Empty);
+		GUI.Box(new Rect(0, 0, num, num2), string.Empty);
 		if (cavalo.faults > 6)
 		{
-			GUI.Label(new Rect((float)0, (float)0, num, (float)Screen.height * 0.07f), "Complete up to 6 faults to get Pts", estiloText);
+			GUI.Label(new Rect(0, 0, num, Screen.height * 0.07f), "Complete up to 6 faults to get Pts", estiloText);
 		}
 		else
 		{
-			GUI.Label(new Rect((float)0, (float)0, num, (float)Screen.height * 0.07f), "+1 Point. Select the attribute", estiloText);
-			if (cavalo.pushPlus < maxAttIndividual && GUI.Button(new Rect((float)0, (float)Screen.height * 0.07f, (float)Screen.width * 0.2f, (float)Screen.height * 0.07f), "Impulsion"))
+			GUI.Label(new Rect(0, 0, num, Screen.height * 0.07f), "+1 Point. Select the attribute", estiloText);
+			if (cavalo.pushPlus < maxAttIndividual && GUI.Button(new Rect(0, Screen.height * 0.07f, Screen.width * 0.2f, Screen.height * 0.07f), "Impulsion"))
 			{
 				cavalo.pushPlus = cavalo.pushPlus + 1;
 				attSelecionado = true;
@@ -1512,23 +1500,23 @@ public class HorseJump : MonoBehaviour
 			}
 			if (cavalo.vitalidadePlus < maxAttIndividual)
 			{
-				if (GUI.Button(new Rect((float)0, (float)Screen.height * 0.14f, (float)Screen.width * 0.2f, (float)Screen.height * 0.07f), "Vitality"))
+				if (GUI.Button(new Rect(0, Screen.height * 0.14f, Screen.width * 0.2f, Screen.height * 0.07f), "Vitality"))
 				{
 					cavalo.vitalidadePlus = cavalo.vitalidadePlus + 1;
 					attSelecionado = true;
 					GameData.Instance.SavePlayerPrefs();
 				}
-				GUI.Label(new Rect((float)Screen.width * 0.2f, (float)Screen.height * 0.14f, (float)Screen.width * 0.32f, (float)Screen.height * 0.07f), "Improve Stamina recovery.", estiloText);
+				GUI.Label(new Rect(Screen.width * 0.2f, Screen.height * 0.14f, Screen.width * 0.32f, Screen.height * 0.07f), "Improve Stamina recovery.", estiloText);
 			}
 			if (cavalo.resistenciaPlus < maxAttIndividual)
 			{
-				if (GUI.Button(new Rect((float)0, (float)Screen.height * 0.21f, (float)Screen.width * 0.2f, (float)Screen.height * 0.07f), "Resistance"))
+				if (GUI.Button(new Rect(0, Screen.height * 0.21f, Screen.width * 0.2f, Screen.height * 0.07f), "Resistance"))
 				{
 					cavalo.resistenciaPlus = cavalo.resistenciaPlus + 1;
 					attSelecionado = true;
 					GameData.Instance.SavePlayerPrefs();
 				}
-				GUI.Label(new Rect((float)Screen.width * 0.2f, (float)Screen.height * 0.21f, (float)Screen.width * 0.32f, (float)Screen.height * 0.07f), "Improve decay of stamina", estiloText);
+				GUI.Label(new Rect(Screen.width * 0.2f, Screen.height * 0.21f, Screen.width * 0.32f, Screen.height * 0.07f), "Improve decay of stamina", estiloText);
 			}
 		}
 		GUI.EndGroup();
