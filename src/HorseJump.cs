@@ -239,13 +239,13 @@ public class HorseJump : MonoBehaviour
 		fim = false;
 		// The side camera is optional. When it is missing, the AI runs keep using the main camera.
 		camPrincipal = Camera.mainCamera;
-		GameObject gameObject = GameObject.Find("lateralcam");
-		if (gameObject != null)
+		GameObject camObject = GameObject.Find("lateralcam");
+		if (camObject != null)
 		{
-			Transform transform = gameObject.transform;
-			if (transform != null)
+			Transform camTransform = camObject.transform;
+			if (camTransform != null)
 			{
-				camAI = transform.camera;
+				camAI = camTransform.camera;
 			}
 		}
 		waypointContainer = GameObject.Find("Waypoints");
@@ -261,15 +261,15 @@ public class HorseJump : MonoBehaviour
 	{
 		GalopeGameObject = base.transform.FindChild("GalopeGameObject");
 		TroteGameObject = base.transform.FindChild("TroteGameObject");
-		GameObject gameObject = GameObject.Find("ApplauseOBJ");
-		if (gameObject != null)
+		GameObject applause = GameObject.Find("ApplauseOBJ");
+		if (applause != null)
 		{
-			AplausosObject = gameObject.transform;
+			AplausosObject = applause.transform;
 		}
-		gameObject = GameObject.Find("ApplauseOBJ2");
-		if (gameObject != null)
+		applause = GameObject.Find("ApplauseOBJ2");
+		if (applause != null)
 		{
-			AplausosObject2 = gameObject.transform;
+			AplausosObject2 = applause.transform;
 		}
 		usaACC = 1;
 		vital = GameData.Instance.vitalidadeBase;
@@ -290,8 +290,8 @@ public class HorseJump : MonoBehaviour
 		blocoInclinacao = 45f;
 		if (Camera.mainCamera != null)
 		{
-			GameObject gameObject2 = GameObject.Find("Main Camera");
-			smothFollowCam = (SmoothFollow)gameObject2.GetComponent(typeof(SmoothFollow));
+			GameObject mainCamera = GameObject.Find("Main Camera");
+			smothFollowCam = (SmoothFollow)mainCamera.GetComponent(typeof(SmoothFollow));
 			camheight = smothFollowCam.height;
 			camDist = smothFollowCam.distance;
 		}
@@ -330,17 +330,17 @@ public class HorseJump : MonoBehaviour
 	/// </summary>
 	public virtual void GetWaypoints()
 	{
-		Array waypointContainer = new Array(this.waypointContainer.GetComponentsInChildren(typeof(Transform)));
+		Array possibleWaypoints = new Array(this.waypointContainer.GetComponentsInChildren(typeof(Transform)));
 		waypoints = new Array();
-		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(waypointContainer);
+		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(possibleWaypoints);
 		while (enumerator.MoveNext())
 		{
 			object current = enumerator.Current;
-			Transform transform = ((current as Transform) ?? ((Transform)RuntimeServices.Coerce(current, typeof(Transform))));
-			if (transform != this.waypointContainer.transform)
+			Transform waypoint = ((current as Transform) ?? ((Transform)RuntimeServices.Coerce(current, typeof(Transform))));
+			if (waypoint != this.waypointContainer.transform)
 			{
-				waypoints[waypoints.length] = transform;
-				UnityRuntimeServices.Update(enumerator, transform);
+				waypoints[waypoints.length] = waypoint;
+				UnityRuntimeServices.Update(enumerator, waypoint);
 			}
 		}
 	}
@@ -351,8 +351,8 @@ public class HorseJump : MonoBehaviour
 	/// </summary>
 	public virtual void GetWayPointPosition()
 	{
-		Transform transform = waypoints[currentWaypoint] as Transform;
-		targetPoint = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+		Transform thisWaypoint = waypoints[currentWaypoint] as Transform;
+		targetPoint = new Vector3(thisWaypoint.position.x, thisWaypoint.position.y, thisWaypoint.position.z);
 	}
 
 	/// <summary>
@@ -362,25 +362,25 @@ public class HorseJump : MonoBehaviour
 	/// </summary>
 	public virtual void NavigateTowardsWaypoint()
 	{
-		Quaternion quaternion = Quaternion.LookRotation(targetPoint - base.transform.position, Vector3.up);
-		float num = Vector3.Distance(targetPoint, base.transform.position);
-		if (!(num <= 34f))
+		Quaternion newRot = Quaternion.LookRotation(targetPoint - base.transform.position, Vector3.up);
+		float distance = Vector3.Distance(targetPoint, base.transform.position);
+		if (!(distance <= 34f))
 		{
-			base.transform.rotation = Quaternion.Slerp(base.transform.rotation, quaternion, Time.deltaTime * 2f);
+			base.transform.rotation = Quaternion.Slerp(base.transform.rotation, newRot, Time.deltaTime * 2f);
 		}
-		if (num < 30f)
+		if (distance < 30f)
 		{
-			Transform transform = waypoints[currentWaypoint] as Transform;
-			if (transform != null)
+			Transform waypoint = waypoints[currentWaypoint] as Transform;
+			if (waypoint != null)
 			{
-				WayPointComp wayPointComp = transform.GetComponent(typeof(WayPointComp)) as WayPointComp;
+				WayPointComp wayPointComp = waypoint.GetComponent(typeof(WayPointComp)) as WayPointComp;
 				if (wayPointComp != null && wayPointComp.enabled && wayPointComp.salto)
 				{
 					// Jump delay in seconds scales with distance over push. At 30 units and push
 					// 30 it is between 30/6/30 ≈ 0.17 s and 30/5.2/30 ≈ 0.19 s. UpdateJump fires
 					// the jump once Time.time reaches timeToJump while estado is 2.
-					float num2 = UnityEngine.Random.Range(num / 6f, num / 5.2f) / push;
-					timeToJump = Time.time + num2;
+					float jumpDelay = UnityEngine.Random.Range(distance / 6f, distance / 5.2f) / push;
+					timeToJump = Time.time + jumpDelay;
 					nextIsDuplo = wayPointComp.duplo;
 				}
 			}
@@ -695,7 +695,7 @@ public class HorseJump : MonoBehaviour
 		{
 			return;
 		}
-		float num;
+		float axis;
 		if (!Input.multiTouchEnabled)
 		{
 			if (GUI.RepeatButton(rectJump, btnTextureJump, elementtransp) && GameData.Instance.eventoSel.estado == 1 && salto == 0f && !(push < pushMinForJump))
@@ -716,24 +716,24 @@ public class HorseJump : MonoBehaviour
 					push = 0f;
 				}
 			}
-			num = Input.GetAxis("Horizontal");
-			if (!(num <= 0f))
+			axis = Input.GetAxis("Horizontal");
+			if (!(axis <= 0f))
 			{
 				TurnRight(35f);
 			}
-			else if (!(num >= 0f))
+			else if (!(axis >= 0f))
 			{
 				TurnLeft(35f);
 			}
-			num = Input.GetAxis("Vertical");
-			if (!(num <= 0f))
+			axis = Input.GetAxis("Vertical");
+			if (!(axis <= 0f))
 			{
 				if (salto == 0f)
 				{
 					push += 10f * Time.deltaTime;
 				}
 			}
-			else if (!(num >= 0f) && salto == 0f)
+			else if (!(axis >= 0f) && salto == 0f)
 			{
 				push -= 10f * Time.deltaTime;
 				if (!(push >= pushMin))
@@ -757,26 +757,22 @@ public class HorseJump : MonoBehaviour
 				GUI.RepeatButton(rectLeft, btnTexture3, elementtransp);
 				GUI.RepeatButton(rectRight, btnTexture4, elementtransp);
 			}
-			Vector2 vector = default(Vector2);
-			int num2 = 0;
+			Vector2 flippedTouch;
 			Touch[] touches = Input.touches;
-			for (int length = touches.Length; num2 < length; num2++)
+			for (int i = 0; i < touches.Length; i++)
 			{
-				float x = touches[num2].position.x;
-				float height = Screen.height;
-				Vector2 position = touches[num2].position;
 				// Touch positions have their origin at the bottom-left, while GUI rectangles use
 				// the top-left. Each rectangle is tested with both the raw and the flipped point.
-				vector = new Vector2(x, height - position.y);
-				if ((rectJump.Contains(touches[num2].position) || rectJump.Contains(vector)) && GameData.Instance.eventoSel.estado == 1 && salto == 0f && !(push < pushMinForJump))
+				flippedTouch = new Vector2(touches[i].position.x, Screen.height - touches[i].position.y);
+				if ((rectJump.Contains(touches[i].position) || rectJump.Contains(flippedTouch)) && GameData.Instance.eventoSel.estado == 1 && salto == 0f && !(push < pushMinForJump))
 				{
 					Jump(false);
 				}
-				if (rectPushUp.Contains(touches[num2].position) || rectPushUp.Contains(vector))
+				if (rectPushUp.Contains(touches[i].position) || rectPushUp.Contains(flippedTouch))
 				{
 					push += 10f * Time.deltaTime;
 				}
-				if (rectPushDown.Contains(touches[num2].position) || rectPushDown.Contains(vector))
+				if (rectPushDown.Contains(touches[i].position) || rectPushDown.Contains(flippedTouch))
 				{
 					// A touch below pushMin is snapped back up by Update's clamp unless push
 					// reaches 0 or below.
@@ -784,11 +780,11 @@ public class HorseJump : MonoBehaviour
 				}
 				if (usaACC == 0)
 				{
-					if (rectLeft.Contains(touches[num2].position) || rectLeft.Contains(vector))
+					if (rectLeft.Contains(touches[i].position) || rectLeft.Contains(flippedTouch))
 					{
 						TurnLeft(70f);
 					}
-					if (rectRight.Contains(touches[num2].position) || rectRight.Contains(vector))
+					if (rectRight.Contains(touches[i].position) || rectRight.Contains(flippedTouch))
 					{
 						TurnRight(70f);
 					}
@@ -824,7 +820,7 @@ public class HorseJump : MonoBehaviour
 	/// </summary>
 	public virtual void UpdateJump()
 	{
-		Vector3 vector = default(Vector3);
+		Vector3 desl;
 		Quaternion rotation;
 		Vector3 position = coliderSalto.position;
 		position.y = 0f;
@@ -859,10 +855,10 @@ public class HorseJump : MonoBehaviour
 					lastZT = cldData.z_t;
 				}
 				AdjustYJump();
-				vector = base.transform.forward * deslZ;
-				coliderSalto.transform.Translate(vector, Space.World);
-				vector = base.transform.forward * deslZT;
-				coliderSaltoT.transform.Translate(vector, Space.World);
+				desl = base.transform.forward * deslZ;
+				coliderSalto.transform.Translate(desl, Space.World);
+				desl = base.transform.forward * deslZT;
+				coliderSaltoT.transform.Translate(desl, Space.World);
 			}
 			else
 			{
@@ -887,13 +883,13 @@ public class HorseJump : MonoBehaviour
 				lastZT = 0f;
 			}
 		}
-		float num = base.transform.position.y - coliderSaltoRelativeY;
+		float ydiff = base.transform.position.y - coliderSaltoRelativeY;
 		position = coliderSalto.position;
-		position.y = num + coliderSalto.position.y;
+		position.y = ydiff + coliderSalto.position.y;
 		coliderSalto.position = position;
-		num = base.transform.position.y - coliderSaltoRelativeYT;
+		ydiff = base.transform.position.y - coliderSaltoRelativeYT;
 		position = coliderSaltoT.position;
-		position.y = num + coliderSaltoT.position.y;
+		position.y = ydiff + coliderSaltoT.position.y;
 		coliderSaltoT.position = position;
 		// Once AI jumps are scheduled they fire here. Jump pushes timeToJump far ahead so each one
 		// fires only once.
@@ -910,58 +906,58 @@ public class HorseJump : MonoBehaviour
 	/// </summary>
 	private void AdjustYJump()
 	{
-		float num = default(float);
-		float num2 = default(float);
-		float num3 = default(float);
-		float num4 = default(float);
-		float num5 = default(float);
-		float num6 = 4f;
+		float percent = 0;
+		float antesSalto = 0;
+		float atualSalto = 0;
+		float percentSalto = 0;
+		float saltoFim = 0;
+		float camDistSalto = 4f;
 		Vector3 position = sdw.transform.position;
 		position.y = swdY;
 		sdw.transform.position = position;
 		if (!(base.animation["jump"].normalizedTime > normalizedApice))
 		{
-			num = base.animation["jump"].normalizedTime / normalizedApice;
+			percent = base.animation["jump"].normalizedTime / normalizedApice;
 			position = base.transform.position;
-			position.y = yOriginal + num * saltoAltura;
+			position.y = yOriginal + percent * saltoAltura;
 			base.transform.position = position;
-			smothFollowCam.height = camheight - num * saltoAltura;
-			smothFollowCam.distance = camDist + num6 * base.animation["jump"].normalizedTime;
+			smothFollowCam.height = camheight - percent * saltoAltura;
+			smothFollowCam.distance = camDist + camDistSalto * base.animation["jump"].normalizedTime;
 			return;
 		}
-		num2 = 1f - normalizedApice;
-		num3 = base.animation["jump"].normalizedTime - normalizedApice;
-		num4 = num3 / num2;
-		num5 = saltoAltura - num4 * saltoAltura;
+		antesSalto = 1f - normalizedApice;
+		atualSalto = base.animation["jump"].normalizedTime - normalizedApice;
+		percentSalto = atualSalto / antesSalto;
+		saltoFim = saltoAltura - percentSalto * saltoAltura;
 		position = base.transform.position;
-		position.y = yOriginal + num5;
+		position.y = yOriginal + saltoFim;
 		base.transform.position = position;
-		smothFollowCam.height = camheight - num5;
-		smothFollowCam.distance = camDist + num6 * (1f - base.animation["jump"].normalizedTime);
+		smothFollowCam.height = camheight - saltoFim;
+		smothFollowCam.distance = camDist + camDistSalto * (1f - base.animation["jump"].normalizedTime);
 	}
 
 	private void MarcadoresGUI()
 	{
-		float num = Screen.width / 10 * 3.5f;
-		float num2 = Screen.height / 10 * 0.7f;
-		float num3 = default(float);
-		GUI.BeginGroup(new Rect(Screen.width / 10 * 6.4f, Screen.height / 10 * 0.1f, num, num2));
-		GUI.Box(new Rect(0, 0, num / 10f * 10f, num2), string.Empty);
-		GUI.Label(new Rect(0, 0, num / 10f * 4f, num2), "Stamina");
-		num3 = num / 10f * 6f;
-		GUI.Box(new Rect(num / 10f * 4f, 0, num3, num2), string.Empty);
+		float barraWidth = Screen.width / 10 * 3.5f;
+		float barraHeight = Screen.height / 10 * 0.7f;
+		float barraValue = 0;
+		GUI.BeginGroup(new Rect(Screen.width / 10 * 6.4f, Screen.height / 10 * 0.1f, barraWidth, barraHeight));
+		GUI.Box(new Rect(0, 0, barraWidth / 10f * 10f, barraHeight), string.Empty);
+		GUI.Label(new Rect(0, 0, barraWidth / 10f * 4f, barraHeight), "Stamina");
+		barraValue = barraWidth / 10f * 6f;
+		GUI.Box(new Rect(barraWidth / 10f * 4f, 0, barraValue, barraHeight), string.Empty);
 		// The stamina bar spans staminaMin to staminaMax. A value of 0.6 fills (0.6 − 0.2) / 0.8 =
 		// 50%.
-		float num4 = staminaMax - staminaMin;
-		float num5 = staminaCorrent - staminaMin;
-		GUI.Box(new Rect(num / 10f * 4f, 0, num5 / num4 * num3, num2), string.Empty, estiloBarra1);
+		float staminaFaixa = staminaMax - staminaMin;
+		float staminaAtual = staminaCorrent - staminaMin;
+		GUI.Box(new Rect(barraWidth / 10f * 4f, 0, staminaAtual / staminaFaixa * barraValue, barraHeight), string.Empty, estiloBarra1);
 		GUI.EndGroup();
-		GUI.BeginGroup(new Rect(Screen.width / 10 * 6.4f, Screen.height / 10 * 0.9f, num, num2));
-		GUI.Box(new Rect(0, 0, num / 10f * 10f, num2), string.Empty);
-		GUI.Label(new Rect(0, 0, num / 10f * 4f, num2), "Speed");
-		num3 = num / 10f * 6f;
-		GUI.Box(new Rect(num / 10f * 4f, 0, num3, num2), string.Empty);
-		GUI.Box(new Rect(num / 10f * 4f, 0, push / pushMaximo * num3, num2), string.Empty, estiloBarra1);
+		GUI.BeginGroup(new Rect(Screen.width / 10 * 6.4f, Screen.height / 10 * 0.9f, barraWidth, barraHeight));
+		GUI.Box(new Rect(0, 0, barraWidth / 10f * 10f, barraHeight), string.Empty);
+		GUI.Label(new Rect(0, 0, barraWidth / 10f * 4f, barraHeight), "Speed");
+		barraValue = barraWidth / 10f * 6f;
+		GUI.Box(new Rect(barraWidth / 10f * 4f, 0, barraValue, barraHeight), string.Empty);
+		GUI.Box(new Rect(barraWidth / 10f * 4f, 0, push / pushMaximo * barraValue, barraHeight), string.Empty, estiloBarra1);
 		GUI.EndGroup();
 		if (!RuntimeServices.EqualityOperator(cavalo, null))
 		{
@@ -976,18 +972,17 @@ public class HorseJump : MonoBehaviour
 
 	/// <summary>
 	/// estado 0 offers the next run. For tipo 1 this is the first unfinished entrant in list order,
-	/// with num counting the finished ones before it. That count selects the uniform in
+	/// with terminados counting the finished ones before it. That count selects the uniform in
 	/// SetupHorseAI.
 	/// </summary>
 	private void MenuGUI()
 	{
-		bool flag = true;
 		HorseData horseData = null;
 		if (GameData.Instance.eventoSel.estado == 0)
 		{
 			if (GameData.Instance.eventoSel.tipo == 1)
 			{
-				int num = 0;
+				int terminados = 0;
 				if (submenuPlayer)
 				{
 					if (GUI.Button(new Rect(Screen.width / 10 * 3.5f, Screen.height / 10 * 6.4f, Screen.width / 10 * 3f, Screen.height / 10 * 1f), "Play"))
@@ -1007,20 +1002,20 @@ public class HorseJump : MonoBehaviour
 					while (enumerator.MoveNext())
 					{
 						object current = enumerator.Current;
-						HorseData horseData2 = ((current as HorseData) ?? ((HorseData)RuntimeServices.Coerce(current, typeof(HorseData))));
-						if (horseData2.completeEvent)
+						HorseData entrante = ((current as HorseData) ?? ((HorseData)RuntimeServices.Coerce(current, typeof(HorseData))));
+						if (entrante.completeEvent)
 						{
-							num++;
+							terminados++;
 							continue;
 						}
-						horseData = horseData2;
-						UnityRuntimeServices.Update(enumerator, horseData2);
+						horseData = entrante;
+						UnityRuntimeServices.Update(enumerator, entrante);
 						break;
 					}
 					if (!RuntimeServices.EqualityOperator(horseData, null) && GUI.Button(new Rect(Screen.width / 10 * 3.55f, Screen.height / 10 * 6.5f, Screen.width / 10 * 2.9f, Screen.height / 10 * 1f), "Watch " + horseData.nome))
 					{
 						autoDirection = false;
-						SetupHorseAI(horseData, num);
+						SetupHorseAI(horseData, terminados);
 					}
 					if (GameData.Instance.eventoSel.cavaloPlayer.completeEvent)
 					{
@@ -1073,7 +1068,7 @@ public class HorseJump : MonoBehaviour
 			if (GameData.Instance.eventoSel.tipo == 0)
 			{
 				// The attribute panel shows only after a finished single-rider event (fim).
-				if (fim == flag)
+				if (fim)
 				{
 					DistribiuAtt();
 					if (GUI.Button(new Rect(Screen.width / 10 * 3.5f, Screen.height * 0.88f, Screen.width / 10 * 3f, Screen.height / 10 * 1f), "Menu"))
@@ -1113,7 +1108,7 @@ public class HorseJump : MonoBehaviour
 	/// </summary>
 	private void Jump(bool aAI)
 	{
-		float num = default(float);
+		float bonusImpulsao = 0;
 		salto = 1f;
 		timeToJump = Time.time + 10000f;
 		cavalo.saltoEstado = 1;
@@ -1129,18 +1124,18 @@ public class HorseJump : MonoBehaviour
 		{
 			sorte = UnityEngine.Random.Range(0.65f, 0.9f);
 		}
-		num = (impulsao - GameData.Instance.menorImpulsao) * 0.1f;
-		saltoVariavel = num * staminaCorrent;
-		float num2 = 2.3f;
+		bonusImpulsao = (impulsao - GameData.Instance.menorImpulsao) * 0.1f;
+		saltoVariavel = bonusImpulsao * staminaCorrent;
+		float saltoBase = 2.3f;
 		if (cavalo.grupo == 1)
 		{
-			num2 = 2.9f;
+			saltoBase = 2.9f;
 		}
-		saltoAltura = num2 + saltoVariavel + sorte;
+		saltoAltura = saltoBase + saltoVariavel + sorte;
 		if (aAI && nextIsDuplo)
 		{
 			// AI approaches to a double obstacle get 0.3 of extra height.
-			saltoAltura = num2 + saltoVariavel + sorte + 0.3f;
+			saltoAltura = saltoBase + saltoVariavel + sorte + 0.3f;
 		}
 		sorte = UnityEngine.Random.Range(0.01f, 0.02f);
 		// Each jump costs 5 / resistencia plus 0.01–0.02 of stamina. At resistencia 70 that is
@@ -1150,7 +1145,7 @@ public class HorseJump : MonoBehaviour
 		// jump dropping to base height only.
 		if (GameData.Instance.eventoSel.cavaloCorrente.faults == 0 && UnityEngine.Random.Range(1, 100) < 6)
 		{
-			saltoAltura = num2;
+			saltoAltura = saltoBase;
 		}
 	}
 
@@ -1206,8 +1201,8 @@ public class HorseJump : MonoBehaviour
 			{
 				aIdx = 4;
 			}
-			int num = RuntimeServices.UnboxInt32(GameData.Instance.eventoSel.uniformes[aIdx]);
-			texture2D = (Texture2D)Resources.Load("Textures/Jokeys/jk0" + num, typeof(Texture2D));
+			int uniforme = RuntimeServices.UnboxInt32(GameData.Instance.eventoSel.uniformes[aIdx]);
+			texture2D = (Texture2D)Resources.Load("Textures/Jokeys/jk0" + uniforme, typeof(Texture2D));
 			base.transform.FindChild("Cylinder_001").renderer.materials[1].mainTexture = texture2D;
 		}
 		vital = GameUtil.GetValorFromPercent(vital, 100 + cavalo.vitalidade + cavalo.vitalidadePlus);
@@ -1253,9 +1248,9 @@ public class HorseJump : MonoBehaviour
 	/// </summary>
 	private void SetRndPush()
 	{
-		float num = vital * 100f + resistencia + impulsao;
-		num /= 50f;
-		pushTarget = num + UnityEngine.Random.Range(pushMinAI, pushMaximo - pushMaximo * 0.15f);
+		float score = vital * 100f + resistencia + impulsao;
+		score /= 50f;
+		pushTarget = score + UnityEngine.Random.Range(pushMinAI, pushMaximo - pushMaximo * 0.15f);
 	}
 
 	/// <summary>
@@ -1285,8 +1280,8 @@ public class HorseJump : MonoBehaviour
 		}
 		if (base.transform.FindChild("Cylinder_001").renderer.materials.Length > 1)
 		{
-			int num = GameData.Instance.userData.playerData.uniforme;
-			texture2D = (Texture2D)Resources.Load("Textures/Jokeys/jk0" + num, typeof(Texture2D));
+			int uniforme = GameData.Instance.userData.playerData.uniforme;
+			texture2D = (Texture2D)Resources.Load("Textures/Jokeys/jk0" + uniforme, typeof(Texture2D));
 			base.transform.FindChild("Cylinder_001").renderer.materials[1].mainTexture = texture2D;
 		}
 		vital = GameUtil.GetValorFromPercent(vital, 100 + cavalo.vitalidade + cavalo.vitalidadePlus);
@@ -1345,8 +1340,8 @@ public class HorseJump : MonoBehaviour
 		}
 		if (base.transform.FindChild("Cylinder_001").renderer.materials.Length > 1)
 		{
-			int num = GameData.Instance.userData.playerData.uniforme;
-			texture2D = (Texture2D)Resources.Load("Textures/Jokeys/jk0" + num, typeof(Texture2D));
+			int uniforme = GameData.Instance.userData.playerData.uniforme;
+			texture2D = (Texture2D)Resources.Load("Textures/Jokeys/jk0" + uniforme, typeof(Texture2D));
 			base.transform.FindChild("Cylinder_001").renderer.materials[1].mainTexture = texture2D;
 		}
 	}
@@ -1396,22 +1391,22 @@ public class HorseJump : MonoBehaviour
 	{
 		// The score uses the stats loaded for the currently configured horse, not values read from
 		// aHorse.
-		float num = vital * 100f + resistencia + impulsao;
-		float num2 = GameData.Instance.vitalidadeBase * 100f + GameData.Instance.resistenciaBase + GameData.Instance.pushMaxBase;
-		float num3 = GameData.Instance.eventoSel.tempoBase;
-		num3 -= UnityEngine.Random.Range(num * 0.1f, num * 0.15f);
-		aHorse.totalSeconds = num3;
-		int num4 = 4 - aHorse.faults;
-		if (num4 > 0)
+		float score = vital * 100f + resistencia + impulsao;
+		float baseScore = GameData.Instance.vitalidadeBase * 100f + GameData.Instance.resistenciaBase + GameData.Instance.pushMaxBase;
+		float tempo = GameData.Instance.eventoSel.tempoBase;
+		tempo -= UnityEngine.Random.Range(score * 0.1f, score * 0.15f);
+		aHorse.totalSeconds = tempo;
+		int rolls = 4 - aHorse.faults;
+		if (rolls > 0)
 		{
-			for (int i = 0; i < num4; i++)
+			for (int i = 0; i < rolls; i++)
 			{
-				float num5 = UnityEngine.Random.Range(num2 * 0.65f, num2 * 1f);
-				float num6 = UnityEngine.Random.Range(num * 0.82f, num * 1.3f);
-				if (!(num5 <= num6))
+				float baseDraw = UnityEngine.Random.Range(baseScore * 0.65f, baseScore * 1f);
+				float horseDraw = UnityEngine.Random.Range(score * 0.82f, score * 1.3f);
+				if (!(baseDraw <= horseDraw))
 				{
 					aHorse.faults = aHorse.faults + 1;
-					num *= 1.1f;
+					score *= 1.1f;
 				}
 			}
 			if (aHorse.grupo > GameData.Instance.eventoSel.grupoBase)
@@ -1432,12 +1427,12 @@ public class HorseJump : MonoBehaviour
 	/// </summary>
 	public virtual void SetShader()
 	{
-		int result = 1;
+		int usaShader = 1;
 		if (PlayerPrefs.HasKey("usashader"))
 		{
-			result = PlayerPrefs.GetInt("usashader");
+			usaShader = PlayerPrefs.GetInt("usashader");
 		}
-		if (result == 0)
+		if (usaShader == 0)
 		{
 			base.transform.FindChild("Cylinder_001").renderer.material.shader = Shader.Find("Self-Illumin/Diffuse");
 		}
@@ -1473,8 +1468,8 @@ public class HorseJump : MonoBehaviour
 	/// </summary>
 	private void DistribiuAtt()
 	{
-		int num = (int)(Screen.width * 0.52f);
-		int num2 = (int)(Screen.height * 0.4f);
+		int width = (int)(Screen.width * 0.52f);
+		int height = (int)(Screen.height * 0.4f);
 		int maxAtt = GameUtil.GetMaxAtt(cavalo);
 		int maxAttIndividual = GameUtil.GetMaxAttIndividual(cavalo);
 		int attTotal = GameUtil.GetAttTotal(cavalo);
@@ -1482,16 +1477,16 @@ public class HorseJump : MonoBehaviour
 		{
 			return;
 		}
-		GUI.BeginGroup(new Rect((Screen.width - num) / 2 + 10, (Screen.height - num2) / 2, num, num2));
+		GUI.BeginGroup(new Rect((Screen.width - width) / 2 + 10, (Screen.height - height) / 2, width, height));
 		GUI.contentColor = Color.white;
-		GUI.Box(new Rect(0, 0, num, num2), string.Empty);
+		GUI.Box(new Rect(0, 0, width, height), string.Empty);
 		if (cavalo.faults > 6)
 		{
-			GUI.Label(new Rect(0, 0, num, Screen.height * 0.07f), "Complete up to 6 faults to get Pts", estiloText);
+			GUI.Label(new Rect(0, 0, width, Screen.height * 0.07f), "Complete up to 6 faults to get Pts", estiloText);
 		}
 		else
 		{
-			GUI.Label(new Rect(0, 0, num, Screen.height * 0.07f), "+1 Point. Select the attribute", estiloText);
+			GUI.Label(new Rect(0, 0, width, Screen.height * 0.07f), "+1 Point. Select the attribute", estiloText);
 			if (cavalo.pushPlus < maxAttIndividual && GUI.Button(new Rect(0, Screen.height * 0.07f, Screen.width * 0.2f, Screen.height * 0.07f), "Impulsion"))
 			{
 				cavalo.pushPlus = cavalo.pushPlus + 1;
