@@ -93,7 +93,7 @@ public class HorseJump : MonoBehaviour
 
 	private Transform sdw;
 
-	private float swdY;
+	private float sdwY;
 
 	private float pushMin = 18f;
 
@@ -109,7 +109,7 @@ public class HorseJump : MonoBehaviour
 
 	public bool perdeVelocidadeNoSalto = true;
 
-	protected SmoothFollow smothFollowCam;
+	protected SmoothFollow smoothFollowCam;
 
 	protected float camheight;
 
@@ -205,7 +205,7 @@ public class HorseJump : MonoBehaviour
 
 	private float timeToNextHorse = 9999f;
 
-	private bool AIisPLaying;
+	private bool AIisPlaying;
 
 	private bool nextIsDuplo;
 
@@ -281,7 +281,7 @@ public class HorseJump : MonoBehaviour
 		armature = base.transform.FindChild("Armature");
 		armatureY = armature.position.y;
 		sdw = base.transform.FindChild("SDW");
-		swdY = sdw.transform.position.y;
+		sdwY = sdw.transform.position.y;
 		base.animation.CrossFade("idle");
 		if (saltoAltura == 0f)
 		{
@@ -291,9 +291,9 @@ public class HorseJump : MonoBehaviour
 		if (Camera.mainCamera != null)
 		{
 			GameObject mainCamera = GameObject.Find("Main Camera");
-			smothFollowCam = (SmoothFollow)mainCamera.GetComponent(typeof(SmoothFollow));
-			camheight = smothFollowCam.height;
-			camDist = smothFollowCam.distance;
+			smoothFollowCam = (SmoothFollow)mainCamera.GetComponent(typeof(SmoothFollow));
+			camheight = smoothFollowCam.height;
+			camDist = smoothFollowCam.distance;
 		}
 		yOriginal = base.transform.position.y;
 		coliderSalto = base.transform.FindChild("ColiderSalto");
@@ -410,7 +410,7 @@ public class HorseJump : MonoBehaviour
 		{
 			return;
 		}
-		if (AIisPLaying)
+		if (AIisPlaying)
 		{
 			// The AI eases push toward pushTarget at a rate proportional to the gap, with no fixed
 			// step.
@@ -456,7 +456,7 @@ public class HorseJump : MonoBehaviour
 		{
 			base.transform.RotateAround(base.transform.position, Vector3.up, vdt * Time.deltaTime);
 		}
-		if (AIisPLaying)
+		if (AIisPlaying)
 		{
 			NavigateTowardsWaypoint();
 			// After a new fault, and once 0.2 s have passed, the AI drops its target push to
@@ -623,7 +623,7 @@ public class HorseJump : MonoBehaviour
 				{
 					timeToNextHorse = Time.time + 2.5f;
 				}
-				if (AIisPLaying)
+				if (AIisPlaying)
 				{
 					pushTarget = pushMin;
 				}
@@ -869,8 +869,8 @@ public class HorseJump : MonoBehaviour
 				position = base.transform.position;
 				position.y = yOriginal;
 				base.transform.position = position;
-				smothFollowCam.height = camheight;
-				smothFollowCam.distance = camDist;
+				smoothFollowCam.height = camheight;
+				smoothFollowCam.distance = camDist;
 				rotation = coliderSalto.rotation;
 				rotation.eulerAngles = new Vector3(0f, coliderSalto.rotation.eulerAngles.y, coliderSalto.rotation.eulerAngles.z);
 				coliderSalto.rotation = rotation;
@@ -913,7 +913,7 @@ public class HorseJump : MonoBehaviour
 		float saltoFim = 0;
 		float camDistSalto = 4f;
 		Vector3 position = sdw.transform.position;
-		position.y = swdY;
+		position.y = sdwY;
 		sdw.transform.position = position;
 		if (!(base.animation["jump"].normalizedTime > normalizedApice))
 		{
@@ -921,8 +921,8 @@ public class HorseJump : MonoBehaviour
 			position = base.transform.position;
 			position.y = yOriginal + percent * saltoAltura;
 			base.transform.position = position;
-			smothFollowCam.height = camheight - percent * saltoAltura;
-			smothFollowCam.distance = camDist + camDistSalto * base.animation["jump"].normalizedTime;
+			smoothFollowCam.height = camheight - percent * saltoAltura;
+			smoothFollowCam.distance = camDist + camDistSalto * base.animation["jump"].normalizedTime;
 			return;
 		}
 		antesSalto = 1f - normalizedApice;
@@ -932,8 +932,8 @@ public class HorseJump : MonoBehaviour
 		position = base.transform.position;
 		position.y = yOriginal + saltoFim;
 		base.transform.position = position;
-		smothFollowCam.height = camheight - saltoFim;
-		smothFollowCam.distance = camDist + camDistSalto * (1f - base.animation["jump"].normalizedTime);
+		smoothFollowCam.height = camheight - saltoFim;
+		smoothFollowCam.distance = camDist + camDistSalto * (1f - base.animation["jump"].normalizedTime);
 	}
 
 	private void MarcadoresGUI()
@@ -1070,7 +1070,7 @@ public class HorseJump : MonoBehaviour
 				// The attribute panel shows only after a finished single-rider event (fim).
 				if (fim)
 				{
-					DistribiuAtt();
+					DistribuiAtt();
 					if (GUI.Button(new Rect(Screen.width / 10 * 3.5f, Screen.height * 0.88f, Screen.width / 10 * 3f, Screen.height / 10 * 1f), "Menu"))
 					{
 						Application.LoadLevel("Scene_Menu");
@@ -1120,7 +1120,7 @@ public class HorseJump : MonoBehaviour
 		{
 			sorte = UnityEngine.Random.Range(0.3f, 0.7f);
 		}
-		if (!AIisPLaying)
+		if (!AIisPlaying)
 		{
 			sorte = UnityEngine.Random.Range(0.65f, 0.9f);
 		}
@@ -1179,7 +1179,7 @@ public class HorseJump : MonoBehaviour
 		resistencia = GameData.Instance.resistenciaBase;
 		impulsao = GameData.Instance.pushMaxBase;
 		cavalo = aHorse;
-		AIisPLaying = true;
+		AIisPlaying = true;
 		lastnumFaults = 0;
 		if (RuntimeServices.EqualityOperator(cavalo, null))
 		{
@@ -1263,7 +1263,7 @@ public class HorseJump : MonoBehaviour
 		resistencia = GameData.Instance.resistenciaBase;
 		impulsao = GameData.Instance.pushMaxBase;
 		lastnumFaults = 0;
-		AIisPLaying = false;
+		AIisPlaying = false;
 		cavalo = GameData.Instance.eventoSel.cavaloPlayer;
 		if (RuntimeServices.EqualityOperator(cavalo, null))
 		{
@@ -1466,7 +1466,7 @@ public class HorseJump : MonoBehaviour
 	/// attSelecionado closes the panel after one choice, and each stat button hides once that
 	/// stat's bonus reaches the individual cap. More than 6 faults earns nothing.
 	/// </summary>
-	private void DistribiuAtt()
+	private void DistribuiAtt()
 	{
 		int width = (int)(Screen.width * 0.52f);
 		int height = (int)(Screen.height * 0.4f);

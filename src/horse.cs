@@ -462,7 +462,7 @@ public class horse : MonoBehaviour {
                     {
                         if(fim)
                         {
-                        DistribiuAtt();
+                        DistribuiAtt();
                         if (GUI.Button(new Rect(Screen.width / 10 * 3.5f, Screen.height-50, Screen.width / 10 * 3, 40), "Menu")) Application.LoadLevel("Scene_Results");
                         }
                         else
@@ -630,7 +630,7 @@ public class horse : MonoBehaviour {
     /// has been picked. One click adds a point, saves and hides the panel. attSelecionado is reset
     /// only in Awake.
     /// </summary>
-    void DistribiuAtt()
+    void DistribuiAtt()
     {
         int width = 310;
         int height = 160+36;
