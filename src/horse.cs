@@ -93,17 +93,16 @@ public class horse : MonoBehaviour {
         // With no player horse, the model is moved out of view, iniciado stays false and cavalo
         // stays null, so LateUpdate only plays idle.
         if (GameData.Instance.eventoSel.cavaloPlayer == null){
-            Vector3 temp41292 = transform.position;
-            temp41292.y = 2000;
-            transform.position = temp41292;
+            Vector3 posicaoFora = transform.position;
+            posicaoFora.y = 2000;
+            transform.position = posicaoFora;
         } else {
             cavalo = GameData.Instance.eventoSel.cavaloPlayer;
             //troca textura do cavalo
-            Texture2D temp8889;
-            temp8889 = ((Texture2D) Resources.Load("Textures/Cavalos/"+cavalo.textura, typeof(Texture2D)));
+            Texture2D textura = (Texture2D) Resources.Load("Textures/Cavalos/"+cavalo.textura, typeof(Texture2D));
             if (cavalo.paiId == 0)
             {
-                transform.FindChild("Cylinder_001").renderer.material.mainTexture = temp8889;
+                transform.FindChild("Cylinder_001").renderer.material.mainTexture = textura;
             }
             else
             {
@@ -113,11 +112,9 @@ public class horse : MonoBehaviour {
 
             //se tiver 2 materiais troca textura da jokey
             if ((transform.FindChild("Cylinder_001").renderer.materials.Length > 1)) {
-                int numTexture;
-                numTexture = GameData.Instance.userData.playerData.uniforme;
-                Texture2D temp8891;
-                temp8891 = ((Texture2D) Resources.Load("Textures/Jokeys/jk0" + numTexture, typeof(Texture2D)));
-                transform.FindChild("Cylinder_001").renderer.materials[1].mainTexture = temp8891;
+                int numTexture = GameData.Instance.userData.playerData.uniforme;
+                Texture2D textura2 = (Texture2D) Resources.Load("Textures/Jokeys/jk0" + numTexture, typeof(Texture2D));
+                transform.FindChild("Cylinder_001").renderer.materials[1].mainTexture = textura2;
             }
 
             //att vitalidade do cavalo
@@ -249,16 +246,16 @@ public class horse : MonoBehaviour {
                     if ( !(vdt >= 0) ) vdt = 0;
                 }
                 
-                float subtrair = 0;
-                float staminaPointByPushMin = 0;
+                float variacaoStamina = 0;
+                float fatorStamina = 0;
                 
                 // Above resistencia, stamina drains at (push - resistencia) * (1 - vital) * 0.002
                 // per second and push sinks by 1 per second. For example, push 100, resistencia 70
                 // and vital 0.8 drain 0.012 per second.
                 if ( !(push < resistencia) ) {
-                    staminaPointByPushMin = 1 - vital;
-                    subtrair = ((push - resistencia) * staminaPointByPushMin) * 0.002f;
-                    staminaCorrent -= subtrair * Time.deltaTime;
+                    fatorStamina = 1 - vital;
+                    variacaoStamina = ((push - resistencia) * fatorStamina) * 0.002f;
+                    staminaCorrent -= variacaoStamina * Time.deltaTime;
                     push -= 1 * Time.deltaTime;
                 }
                 
@@ -267,9 +264,9 @@ public class horse : MonoBehaviour {
                 // lowered in the branch above, so a frame that drops it under resistencia runs
                 // both branches.
                 if ( !(push >= resistencia) ){
-                    staminaPointByPushMin = vital;
-                    subtrair = ((resistencia - push) * staminaPointByPushMin) * 0.002f;
-                    staminaCorrent += subtrair * Time.deltaTime;
+                    fatorStamina = vital;
+                    variacaoStamina = ((resistencia - push) * fatorStamina) * 0.002f;
+                    staminaCorrent += variacaoStamina * Time.deltaTime;
                 }
                 
                 if ( !(vdt < 50) ) vdt = 50;
@@ -410,7 +407,7 @@ public class horse : MonoBehaviour {
 
 
 
-            float selecionado;
+            float y;
             HorseData horsetemp;
             int numTemp;
         
@@ -442,8 +439,8 @@ public class horse : MonoBehaviour {
 
                     // Rows step by 0.6 tenths of screen height starting from 0.7, so row 0 sits at
                     // 7 percent and row 1 at 13.
-                    selecionado = (i * 0.6f +0.7f);
-                    GUI.Label(new Rect(Screen.width / 10 * 0, Screen.height / 10 * selecionado, Screen.width / 10 * 4, Screen.height / 10 * 0.6f), (string)(String.Empty + numTemp + ": ") + horsetemp.nome);
+                    y = (i * 0.6f +0.7f);
+                    GUI.Label(new Rect(Screen.width / 10 * 0, Screen.height / 10 * y, Screen.width / 10 * 4, Screen.height / 10 * 0.6f), String.Empty + numTemp + ": " + horsetemp.nome);
                 }
 
                 GUI.EndGroup();
@@ -508,8 +505,8 @@ public class horse : MonoBehaviour {
 
                     numTemp = i + 1;
 
-                    selecionado = (i * 0.6f + 0.7f);
-                    GUI.Label(new Rect(Screen.width / 10 * 0, Screen.height / 10 * selecionado, Screen.width / 10 * 4, Screen.height / 10 * 0.6f), (string)(String.Empty + numTemp + ": ") + horsetemp.nome);
+                    y = (i * 0.6f + 0.7f);
+                    GUI.Label(new Rect(Screen.width / 10 * 0, Screen.height / 10 * y, Screen.width / 10 * 4, Screen.height / 10 * 0.6f), String.Empty + numTemp + ": " + horsetemp.nome);
                 }
 
                 GUI.EndGroup();

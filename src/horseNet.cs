@@ -140,11 +140,9 @@ public class horseNet : MonoBehaviour {
         // Update only plays idle.
         if (GameNetwork.GetInstance().cavaloPlayer == null)
         {
-            int alturaZ = 2000;
-            Vector3 vector3;
-            vector3 = transform.position;
-            vector3.y = alturaZ;
-            transform.position = vector3;
+            Vector3 posicaoFora = transform.position;
+            posicaoFora.y = 2000;
+            transform.position = posicaoFora;
 
         }
         else
@@ -166,20 +164,20 @@ public class horseNet : MonoBehaviour {
 
                 // Base values are scaled by 100 plus the horse's stat and bonus, all taken as
                 // percentages.
-                vital = GameUtil.GetValorFromPercent(vital, 100.0f + (float)cavalo.vitalidade + (float)cavalo.vitalidadePlus);
-                resistencia = GameUtil.GetValorFromPercent(resistencia, 100.0f + (float)cavalo.resistencia + (float)cavalo.resistenciaPlus);
-                pushMax = GameUtil.GetValorFromPercent(pushMax, 100.0f + (float)cavalo.push + (float)cavalo.pushPlus);
+                vital = GameUtil.GetValorFromPercent(vital, 100.0f + cavalo.vitalidade + cavalo.vitalidadePlus);
+                resistencia = GameUtil.GetValorFromPercent(resistencia, 100.0f + cavalo.resistencia + cavalo.resistenciaPlus);
+                pushMax = GameUtil.GetValorFromPercent(pushMax, 100.0f + cavalo.push + cavalo.pushPlus);
 
-            float somaPorce;
+            float porcentagemRandom;
             // The random spread of -7 to +5 percent per stat leans downward.
-            somaPorce = Random.Range(-7.0F, 5.0F);
-            vital = vital + GameUtil.GetValorFromPercent(vital, somaPorce);
+            porcentagemRandom = Random.Range(-7.0F, 5.0F);
+            vital = vital + GameUtil.GetValorFromPercent(vital, porcentagemRandom);
 
-            somaPorce = Random.Range(-7.0F, 5.0F);
-            resistencia = resistencia + GameUtil.GetValorFromPercent(resistencia, somaPorce);
+            porcentagemRandom = Random.Range(-7.0F, 5.0F);
+            resistencia = resistencia + GameUtil.GetValorFromPercent(resistencia, porcentagemRandom);
 
-            somaPorce = Random.Range(-7.0F, 5.0F);
-            pushMax = pushMax + GameUtil.GetValorFromPercent(pushMax, somaPorce);
+            porcentagemRandom = Random.Range(-7.0F, 5.0F);
+            pushMax = pushMax + GameUtil.GetValorFromPercent(pushMax, porcentagemRandom);
 
             colliderNextId = 2;
             colliderLeft = 2;
@@ -357,17 +355,17 @@ public class horseNet : MonoBehaviour {
                 }
             }
 
-            float porceCorridaCavalo = 0;
-            float porceCallFirstLevel = 0;
+            float variacaoStamina = 0;
+            float fatorStamina = 0;
 
             // Above resistencia, stamina drains at (push - resistencia) * (1 - vital) * 0.002 per
             // second. With push 90, resistencia 70 and vital 0.8, that is 20 * 0.2 * 0.002 = 0.008
             // per second.
             if (push >= resistencia)
             {
-                porceCallFirstLevel = 1 - vital;
-                porceCorridaCavalo = (push - resistencia) * porceCallFirstLevel * 0.002f;
-                staminaCorrent = staminaCorrent - (porceCorridaCavalo * Time.deltaTime);
+                fatorStamina = 1 - vital;
+                variacaoStamina = (push - resistencia) * fatorStamina * 0.002f;
+                staminaCorrent = staminaCorrent - (variacaoStamina * Time.deltaTime);
 
                 // This decay can drop push below resistencia, and then the recovery branch below
                 // also runs in the same frame.
@@ -378,9 +376,9 @@ public class horseNet : MonoBehaviour {
             // second. With push 50, resistencia 70 and vital 0.8, that is 0.032 per second.
             if (push < resistencia)
             {
-                porceCallFirstLevel = vital;
-                porceCorridaCavalo = (resistencia - push) * porceCallFirstLevel * 0.002f;
-                staminaCorrent = staminaCorrent + (porceCorridaCavalo * Time.deltaTime);
+                fatorStamina = vital;
+                variacaoStamina = (resistencia - push) * fatorStamina * 0.002f;
+                staminaCorrent = staminaCorrent + (variacaoStamina * Time.deltaTime);
             }
 
             // The clamps come last, so changes from the keys at the top of this frame or from the
