@@ -304,27 +304,27 @@ public class Scene_Breed : MonoBehaviour
 	/// </summary>
 	public virtual UnityScript.Lang.Array GetCavalos(UnityScript.Lang.Array aArray, bool aMales)
 	{
-		HorseData horsesData = null;
+		HorseData horseData = null;
 		UnityScript.Lang.Array array = new UnityScript.Lang.Array();
 		for (int i = 0; i < aArray.length; i++)
 		{
-			horsesData = (aArray[i] as HorseData);
-			if (this.groupSel != 3 && GameData.Instance.userData.playerData.IdIsHorsePlayer(horsesData.id))
+			horseData = (aArray[i] as HorseData);
+			if (this.groupSel != 3 && GameData.Instance.userData.playerData.IdIsHorsePlayer(horseData.id))
 			{
 				continue;
 			}
 			if (aMales)
 			{
-				if (horsesData.genero == 1)
+				if (horseData.genero == 1)
 				{
-					array.Push(horsesData);
+					array.Push(horseData);
 				}
 			}
 			else
 			{
-				if (horsesData.genero == 0)
+				if (horseData.genero == 0)
 				{
-					array.Push(horsesData);
+					array.Push(horseData);
 				}
 			}
 		}
@@ -351,18 +351,18 @@ public class Scene_Breed : MonoBehaviour
 		{
 			this.idxCorrent = this.cavalos.length - 1;
 		}
-		HorseData horsesData = this.cavalos[this.idxCorrent] as HorseData;
+		HorseData horseData = this.cavalos[this.idxCorrent] as HorseData;
 		if (this.estado == 2)
 		{
-			horsesData = this.breedHorse;
+			horseData = this.breedHorse;
 		}
-		this.idHorse = horsesData.id;
-		this.nome = horsesData.nome;
-		this.raca = horsesData.raca;
-		this.push = horsesData.push;
-		this.resit = horsesData.resistencia;
-		this.vita = horsesData.vitalidade;
-		this.preco = horsesData.valor;
+		this.idHorse = horseData.id;
+		this.nome = horseData.nome;
+		this.raca = horseData.raca;
+		this.push = horseData.push;
+		this.resit = horseData.resistencia;
+		this.vita = horseData.vitalidade;
+		this.preco = horseData.valor;
         // Rent is 30% of the horse's value, truncated to int. Example: value 1000 gives rent 300.
         // Own horses in group 3 are not charged.
         if (this.groupSel == 3)
@@ -386,7 +386,7 @@ public class Scene_Breed : MonoBehaviour
 
         this.CalculeTotal();
         this.genero = "Male";
-        if (horsesData.genero == 0)
+        if (horseData.genero == 0)
         {
             this.genero = "Female";
         }
@@ -395,7 +395,7 @@ public class Scene_Breed : MonoBehaviour
         this.vita = GameUtil.GetValorFromPercent(GameData.Instance.vitalidadeBase, 100 + this.vita) * 100;
         this.resit = GameUtil.GetValorFromPercent(GameData.Instance.resistenciaBase, 100 + this.resit);
         this.push = GameUtil.GetValorFromPercent(GameData.Instance.pushMaxBase, 100 + this.push);
-        Texture2D texture = (Texture2D)Resources.Load(string.Concat("Textures/Cavalos/", horsesData.textura), typeof(Texture2D));
+        Texture2D texture = (Texture2D)Resources.Load(string.Concat("Textures/Cavalos/", horseData.textura), typeof(Texture2D));
         if (this.estado == 0)
         {
             this.modeloMare.FindChild("Armature").FindChild("reference").renderer.material.mainTexture = texture;
@@ -410,12 +410,12 @@ public class Scene_Breed : MonoBehaviour
         // The shown horse becomes the chosen parent at once, without a separate confirm.
         if (this.estado == 0)
         {
-            this.mare = horsesData;
+            this.mare = horseData;
             this.breedHorse.maeId = this.mare.id;
         }
         if (this.estado == 1)
         {
-            this.stallion = horsesData;
+            this.stallion = horseData;
             this.breedHorse.paiId = this.stallion.id;
         }
     }
@@ -497,38 +497,38 @@ public class Scene_Breed : MonoBehaviour
         }
         if (this.barDownTexture != null)
         {
-            GUI.DrawTexture(new Rect((float)(Screen.width / 10) * 0, Screen.height / 10 * 8f, (float)(Screen.width / 10 * 10), (float)(Screen.height / 10 * 2)), this.barDownTexture, ScaleMode.StretchToFill);
+            GUI.DrawTexture(new Rect(Screen.width / 10 * 0, Screen.height / 10 * 8f, Screen.width / 10 * 10, Screen.height / 10 * 2), this.barDownTexture, ScaleMode.StretchToFill);
         }
-        GUI.Label(new Rect(Screen.width / 10 * 0.5f, (float)(Screen.height / 10) * 0, (float)(Screen.width / 10 * 4), Screen.height / 10 * 1.1f), this.msgUp);
+        GUI.Label(new Rect(Screen.width / 10 * 0.5f, Screen.height / 10 * 0, Screen.width / 10 * 4, Screen.height / 10 * 1.1f), this.msgUp);
 
         if (this.estado == 2)
         {
-            GUI.Label(new Rect((float)(Screen.width - 245), Screen.height / 10 * 7.0f, (float)(70), (float)(32f)), "Name");
+            GUI.Label(new Rect(Screen.width - 245, Screen.height / 10 * 7.0f, 70, 32f), "Name");
             // The name is capped at 14 characters and copied into breedHorse each frame.
-            this.breedNome = GUI.TextField(new Rect((float)(Screen.width - 170), Screen.height / 10 * 7f, (float)(160), (float)(32.0f)), this.breedNome, 14);
+            this.breedNome = GUI.TextField(new Rect(Screen.width - 170, Screen.height / 10 * 7f, 160, 32.0f), this.breedNome, 14);
             this.breedHorse.nome = this.breedNome;
         }
-        GUI.Box(new Rect(Screen.width / 10 * 0.1f, Screen.height / 10 * 1.1f, (float)(Screen.width / 10 * 3), (float)(Screen.height / 10 * 5)), string.Empty);
+        GUI.Box(new Rect(Screen.width / 10 * 0.1f, Screen.height / 10 * 1.1f, Screen.width / 10 * 3, Screen.height / 10 * 5), string.Empty);
         if (this.estado < 2)
         {
-            GUI.Box(new Rect(Screen.width / 10 * 0.6f, Screen.height / 10 * 8.9f, Screen.width / 10 * 2.1f, (float)(Screen.height / 10 * 1)), this.groupLabel);
+            GUI.Box(new Rect(Screen.width / 10 * 0.6f, Screen.height / 10 * 8.9f, Screen.width / 10 * 2.1f, Screen.height / 10 * 1), this.groupLabel);
         }
-        GUI.Label(new Rect(Screen.width / 10 * 0.3f, Screen.height / 10 * 1.1f, (float)(Screen.width / 10 * 3), Screen.height / 10 * 1.1f), this.nome);
-        GUI.Label(new Rect(Screen.width / 10 * 0.3f, Screen.height / 10 * 2.35f, (float)(Screen.width / 10 * 3), Screen.height / 10 * 0.9f), this.genero);
-        GUI.Box(new Rect(Screen.width / 10 * 6.9f, Screen.height / 10 * 0.1f, Screen.width / 10 * 3.1f, (float)(Screen.height / 10 * 1)), string.Concat("Money:$", GameData.Instance.userData.playerData.cash));
+        GUI.Label(new Rect(Screen.width / 10 * 0.3f, Screen.height / 10 * 1.1f, Screen.width / 10 * 3, Screen.height / 10 * 1.1f), this.nome);
+        GUI.Label(new Rect(Screen.width / 10 * 0.3f, Screen.height / 10 * 2.35f, Screen.width / 10 * 3, Screen.height / 10 * 0.9f), this.genero);
+        GUI.Box(new Rect(Screen.width / 10 * 6.9f, Screen.height / 10 * 0.1f, Screen.width / 10 * 3.1f, Screen.height / 10 * 1), string.Concat("Money:$", GameData.Instance.userData.playerData.cash));
         string str = "Breed:$";
         if (GameData.Instance.numBreeds == 0)
         {
             str = "breed 1:$";
         }
-        GUI.Box(new Rect(Screen.width / 10 * 6.9f, Screen.height / 10 * 1.2f, Screen.width / 10 * 3.1f, (float)(Screen.height / 10 * 1)), string.Concat(str, this.valorBreed));
-        GUI.Box(new Rect(Screen.width / 10 * 6.9f, Screen.height / 10 * 2.3f, Screen.width / 10 * 3.1f, (float)(Screen.height / 10 * 1)), string.Concat("F. rent:$", this.valorFemale));
-        GUI.Box(new Rect(Screen.width / 10 * 6.9f, Screen.height / 10 * 3.4f, Screen.width / 10 * 3.1f, (float)(Screen.height / 10 * 1)), string.Concat("M. rent:$", this.valorMale));
-        GUI.Box(new Rect(Screen.width / 10 * 6.9f, Screen.height / 10 * 4.5f, Screen.width / 10 * 3.1f, (float)(Screen.height / 10 * 1)), string.Concat("Total :$", this.valorTotal));
+        GUI.Box(new Rect(Screen.width / 10 * 6.9f, Screen.height / 10 * 1.2f, Screen.width / 10 * 3.1f, Screen.height / 10 * 1), string.Concat(str, this.valorBreed));
+        GUI.Box(new Rect(Screen.width / 10 * 6.9f, Screen.height / 10 * 2.3f, Screen.width / 10 * 3.1f, Screen.height / 10 * 1), string.Concat("F. rent:$", this.valorFemale));
+        GUI.Box(new Rect(Screen.width / 10 * 6.9f, Screen.height / 10 * 3.4f, Screen.width / 10 * 3.1f, Screen.height / 10 * 1), string.Concat("M. rent:$", this.valorMale));
+        GUI.Box(new Rect(Screen.width / 10 * 6.9f, Screen.height / 10 * 4.5f, Screen.width / 10 * 3.1f, Screen.height / 10 * 1), string.Concat("Total :$", this.valorTotal));
         if (this.estado < 2)
         {
             // This group-switch button uses the right-arrow texture but steps the group down.
-            if (GUI.Button(new Rect(Screen.width / 10 * 2.7f, Screen.height / 10 * 8.9f, (float)(Screen.width / 10 * 2), (float)(Screen.height / 10 * 1)), this.btnsetaR))
+            if (GUI.Button(new Rect(Screen.width / 10 * 2.7f, Screen.height / 10 * 8.9f, Screen.width / 10 * 2, Screen.height / 10 * 1), this.btnsetaR))
             {
                 this.audio.Play();
                 this.SetGroup(this.groupSel - 1);
@@ -536,12 +536,12 @@ public class Scene_Breed : MonoBehaviour
             }
         }
         GUI.Label(new Rect(Screen.width / 10 * 1.5f, Screen.height / 10 * 8.25f, Screen.width / 10 * 7.5f, Screen.height / 10 * 1.2f), this.msg);
-        if (GUI.Button(new Rect(Screen.width / 10 * 5.3f, Screen.height / 10 * 8.9f, Screen.width / 10 * 1.8f, (float)(Screen.height / 10 * 1)), "Cancel"))
+        if (GUI.Button(new Rect(Screen.width / 10 * 5.3f, Screen.height / 10 * 8.9f, Screen.width / 10 * 1.8f, Screen.height / 10 * 1), "Cancel"))
         {
             this.audio.Play();
             Application.LoadLevel("Scene_Menu");
         }
-		if (GUI.Button(new Rect(Screen.width / 10 * 7.4f, Screen.height / 10 * 8.9f, Screen.width / 10 * 1.8f, (float)(Screen.height / 10 * 1)), this.btnOkLabel))
+		if (GUI.Button(new Rect(Screen.width / 10 * 7.4f, Screen.height / 10 * 8.9f, Screen.width / 10 * 1.8f, Screen.height / 10 * 1), this.btnOkLabel))
 		{
             // The cash check uses the running total, including breed fee and both rents, on every
             // press and in every state.
@@ -625,33 +625,33 @@ public class Scene_Breed : MonoBehaviour
 			
 		if (this.estado < 2)
 		{
-			if (GUI.Button(new Rect(Screen.width / 10 * 7f, Screen.height / 10 * 6.5f, (float)(Screen.width / 10 * 1), Screen.height / 10 * 1.2f), this.btnsetaL))
+			if (GUI.Button(new Rect(Screen.width / 10 * 7f, Screen.height / 10 * 6.5f, Screen.width / 10 * 1, Screen.height / 10 * 1.2f), this.btnsetaL))
 			{
 				this.audio.Play();
 				this.idxCorrent = this.idxCorrent - 1;
 				this.GetDataFromHorse(-1);
 			}
-			if (GUI.Button(new Rect(Screen.width / 10 * 8.5f, Screen.height / 10 * 6.5f, (float)(Screen.width / 10 * 1), Screen.height / 10 * 1.2f), this.btnsetaR))
+			if (GUI.Button(new Rect(Screen.width / 10 * 8.5f, Screen.height / 10 * 6.5f, Screen.width / 10 * 1, Screen.height / 10 * 1.2f), this.btnsetaR))
 			{
 				this.audio.Play();
 				this.idxCorrent = this.idxCorrent + 1;
 				this.GetDataFromHorse(1);
 			}
 		}
-		GUI.BeginGroup(new Rect(Screen.width / 10 * 0.1f, Screen.height / 10 * 3.1f, (float)(Screen.width / 10 * 4), (float)(Screen.height / 10 * 7)));
+		GUI.BeginGroup(new Rect(Screen.width / 10 * 0.1f, Screen.height / 10 * 3.1f, Screen.width / 10 * 4, Screen.height / 10 * 7));
         if (this.estado < 2)
 		{
-			GUI.Box(new Rect((float)(Screen.width / 10 * 0), (float)(Screen.height / 10 * 1), (float)(Screen.width / 10 * 3), (float)(Screen.height / 10 * 1)), string.Concat("Impulsion: ", this.push));
-			GUI.Box(new Rect((float)(Screen.width / 10 * 0), (float)(Screen.height / 10 * 2), (float)(Screen.width / 10 * 3), (float)(Screen.height / 10 * 1)), string.Concat("Vital.: ", this.vita));
-			GUI.Box(new Rect((float)(Screen.width / 10 * 0), (float)(Screen.height / 10 * 3), (float)(Screen.width / 10 * 3), (float)(Screen.height / 10 * 1)), string.Concat("Resist: ", this.resit));
-			GUI.Box(new Rect((float)(Screen.width / 10 * 0), (float)(Screen.height / 10 * 4), (float)(Screen.width / 10 * 3), (float)(Screen.height / 10 * 1)), string.Concat("Value: ", this.preco));
+			GUI.Box(new Rect(Screen.width / 10 * 0, Screen.height / 10 * 1, Screen.width / 10 * 3, Screen.height / 10 * 1), string.Concat("Impulsion: ", this.push));
+			GUI.Box(new Rect(Screen.width / 10 * 0, Screen.height / 10 * 2, Screen.width / 10 * 3, Screen.height / 10 * 1), string.Concat("Vital.: ", this.vita));
+			GUI.Box(new Rect(Screen.width / 10 * 0, Screen.height / 10 * 3, Screen.width / 10 * 3, Screen.height / 10 * 1), string.Concat("Resist: ", this.resit));
+			GUI.Box(new Rect(Screen.width / 10 * 0, Screen.height / 10 * 4, Screen.width / 10 * 3, Screen.height / 10 * 1), string.Concat("Value: ", this.preco));
 		}
 		else
 		{
-			GUI.Box(new Rect((float)(Screen.width / 10 * 0), (float)(Screen.height / 10 * 1), (float)(Screen.width / 10 * 3), (float)(Screen.height / 10 * 1)), "Impulsion: ???");
-			GUI.Box(new Rect((float)(Screen.width / 10 * 0), (float)(Screen.height / 10 * 2), (float)(Screen.width / 10 * 3), (float)(Screen.height / 10 * 1)), "Vital.: ??? ");
-			GUI.Box(new Rect((float)(Screen.width / 10 * 0), (float)(Screen.height / 10 * 3), (float)(Screen.width / 10 * 3), (float)(Screen.height / 10 * 1)), "Resist: ???");
-			GUI.Box(new Rect((float)(Screen.width / 10 * 0), (float)(Screen.height / 10 * 4), (float)(Screen.width / 10 * 3), (float)(Screen.height / 10 * 1)), "Value: ???");
+			GUI.Box(new Rect(Screen.width / 10 * 0, Screen.height / 10 * 1, Screen.width / 10 * 3, Screen.height / 10 * 1), "Impulsion: ???");
+			GUI.Box(new Rect(Screen.width / 10 * 0, Screen.height / 10 * 2, Screen.width / 10 * 3, Screen.height / 10 * 1), "Vital.: ??? ");
+			GUI.Box(new Rect(Screen.width / 10 * 0, Screen.height / 10 * 3, Screen.width / 10 * 3, Screen.height / 10 * 1), "Resist: ???");
+			GUI.Box(new Rect(Screen.width / 10 * 0, Screen.height / 10 * 4, Screen.width / 10 * 3, Screen.height / 10 * 1), "Value: ???");
 		}
 		GUI.EndGroup();
 	}
@@ -701,51 +701,50 @@ public class Scene_Breed : MonoBehaviour
 		}
 		else
 		{
-			int num = 300;
-			int aux;
-			aux = default(int);
+			int valor = 300;
+			int aux = 0;
 			// The new id is one past maxId. maxId is raised after the purchase so ids stay unique.
 			this.breedHorse.id = GameData.Instance.maxId + 1;
 			// Range(20,70) with ints gives 20..69. The foal value is 300 plus 20 to 69 percent of
 			// each parent's value. Example: parents worth 1000 and 2000 at 50% give 300+500+1000 =
 			// 1800.
 			aux = UnityEngine.Random.Range(20, 70);
-			num = (int)(num + GameUtil.GetValorFromPercent(this.mare.valor, aux));
+			valor = (int)(valor + GameUtil.GetValorFromPercent(this.mare.valor, aux));
 			aux = UnityEngine.Random.Range(20, 70);
-			num = (int)(num + GameUtil.GetValorFromPercent(this.stallion.valor, aux));
-			this.breedHorse.valor = num;
+			valor = (int)(valor + GameUtil.GetValorFromPercent(this.stallion.valor, aux));
+			this.breedHorse.valor = valor;
 			// Push offset is -7..0, vitality -6..1, resistance -8..0. Each stat comes from one
 			// parent picked at random.
 			aux = UnityEngine.Random.Range(1, 9) - 8;
 			if (UnityEngine.Random.Range(0, 10) >= 5)
 			{
-				num = (int)(this.stallion.push + aux);
+				valor = (int)(this.stallion.push + aux);
 			}
 			else
 			{
-				num = (int)(this.mare.push + aux);
+				valor = (int)(this.mare.push + aux);
 			}
-			this.breedHorse.push = num;
+			this.breedHorse.push = valor;
 			aux = UnityEngine.Random.Range(2, 9) - 7;
 			if (UnityEngine.Random.Range(0, 10) >= 5)
 			{
-				num = (int)(this.stallion.vitalidade + aux);
+				valor = (int)(this.stallion.vitalidade + aux);
 			}
 			else
 			{
-				num = (int)(this.mare.vitalidade + aux);
+				valor = (int)(this.mare.vitalidade + aux);
 			}
-			this.breedHorse.vitalidade = num;
+			this.breedHorse.vitalidade = valor;
 			aux = UnityEngine.Random.Range(0, 9) - 8;
 			if (UnityEngine.Random.Range(0, 10) >= 5)
 			{
-				num = (int)(this.stallion.resistencia + aux);
+				valor = (int)(this.stallion.resistencia + aux);
 			}
 			else
 			{
-				num = (int)(this.mare.resistencia + aux);
+				valor = (int)(this.mare.resistencia + aux);
 			}
-			this.breedHorse.resistencia = num;
+			this.breedHorse.resistencia = valor;
             // Push above -10 puts the foal in group 1, otherwise in group 2.
             if (breedHorse.push > -10)
             {
@@ -759,7 +758,7 @@ public class Scene_Breed : MonoBehaviour
             }
             // The player pays the full valorTotal, breed fee plus both rents, then the counters
             // update and everything is saved.
-            GameData.Instance.userData.playerData.ByHorse(this.breedHorse.id, (float)this.valorTotal);
+            GameData.Instance.userData.playerData.ByHorse(this.breedHorse.id, this.valorTotal);
 			GameData.Instance.maxId = this.breedHorse.id;
             ++GameData.Instance.numBreeds;
             GameData.Instance.SavePlayerPrefs();

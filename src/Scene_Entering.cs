@@ -44,7 +44,7 @@ public class Scene_Entering : MonoBehaviour
 		}
 
 		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), this.someTexture);
-		if (GUI.Button(new Rect((float)(Screen.width / 10 * 7), Screen.width / 10 * 1.5f, Screen.width / 10 * 1.5f, Screen.height / 10 * 1.1f), "Start"))
+		if (GUI.Button(new Rect(Screen.width / 10 * 7, Screen.width / 10 * 1.5f, Screen.width / 10 * 1.5f, Screen.height / 10 * 1.1f), "Start"))
 		{
 			this.audio.Play();
 

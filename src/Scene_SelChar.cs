@@ -21,7 +21,7 @@ public class Scene_SelChar : MonoBehaviour
 	int usaAcc =0;
 	string btnControlLabel;
 	int usaShader=1;
-	string btnShaderlLabel;
+	string btnShaderLabel;
 	
 	public GUISkin customSkin;
 	public GUISkin customSkin24;
@@ -68,13 +68,13 @@ public class Scene_SelChar : MonoBehaviour
 			}
 		}
 		
-		GUI.DrawTexture(new Rect(0, 0, (float)Screen.width, (float)Screen.height), this.someTexture);
-		GUI.DrawTexture(new Rect((float)Screen.width / 10 * 6.6f, (float)(Screen.height / 10 * 2), (float)(Screen.width / 10 * 3), (float)(Screen.height / 10 * 4)), this.uniform, ScaleMode.StretchToFill);
+		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), this.someTexture);
+		GUI.DrawTexture(new Rect((float)Screen.width / 10 * 6.6f, Screen.height / 10 * 2, Screen.width / 10 * 3, Screen.height / 10 * 4), this.uniform, ScaleMode.StretchToFill);
 		
 		// Return value ignored; this button only acts as a title.
-		GUI.Button(new Rect((Screen.width / 10 * 1.3f), (float)(Screen.height / 10 * 2), (float)(Screen.width / 10 * 4), Screen.height / 10 * 1.2f), "Player Profile");
+		GUI.Button(new Rect((Screen.width / 10 * 1.3f), Screen.height / 10 * 2, Screen.width / 10 * 4, Screen.height / 10 * 1.2f), "Player Profile");
 		
-		if(GUI.Button(new Rect(Screen.width / 10 * 6.6f, Screen.height / 10 * 8.5f, (float)(Screen.width / 10 * 3), Screen.height / 10 * 1.2f), "ok")){
+		if(GUI.Button(new Rect(Screen.width / 10 * 6.6f, Screen.height / 10 * 8.5f, Screen.width / 10 * 3, Screen.height / 10 * 1.2f), "ok")){
 			// Save is skipped when neither uniform nor control mode changed, but the shader
 			// preference is written to PlayerPrefs on every "ok".
 			if (this.uniforme != GameData.Instance.userData.playerData.uniforme || this.usaAcc != GameData.Instance.userData.playerData.usaAcceleromter){
@@ -91,7 +91,7 @@ public class Scene_SelChar : MonoBehaviour
 			Application.LoadLevel("Scene_Menu");
 		}
 		
-		if(GUI.Button(new Rect(Screen.width / 10 * 6.6f, (float)(Screen.height / 10 * 6), (float)(Screen.width / 10 * 3), Screen.height / 10 * 1.2f), this.btnsetaR)){
+		if(GUI.Button(new Rect(Screen.width / 10 * 6.6f, Screen.height / 10 * 6, Screen.width / 10 * 3, Screen.height / 10 * 1.2f), this.btnsetaR)){
 			this.audio.Play();
 			this.uniforme++;
 			// Uniforms cycle 1..5, so 5 goes back to 1; SetTexture relies on this to load an
@@ -108,7 +108,7 @@ public class Scene_SelChar : MonoBehaviour
 		GUI.Box(new Rect((Screen.width / 10 * 0), (Screen.height / 10 * 3), Screen.width / 10 * 4.8f, Screen.height / 10 * 1), ("Wins: " + this.vitorias));
 		
 		GUI.Box(new Rect((Screen.width / 10 * 0), (Screen.height / 10 * 5), Screen.width / 10 * 2f, Screen.height / 10 * 1), ("Shader: "));
-		if(GUI.Button(new Rect((Screen.width / 10 * 2f), (Screen.height / 10 * 5), Screen.width / 10 * 2.8f, Screen.height / 10 * 1), this.btnShaderlLabel)){
+		if(GUI.Button(new Rect((Screen.width / 10 * 2f), (Screen.height / 10 * 5), Screen.width / 10 * 2.8f, Screen.height / 10 * 1), this.btnShaderLabel)){
 			if (this.usaShader == 0){
 				this.usaShader = 1;
 			} else{
@@ -124,8 +124,7 @@ public class Scene_SelChar : MonoBehaviour
 	{
 		// Uniform 3 loads "Textures/GUI/Jky_S3".
 		string texName = ("Jky_S" + this.uniforme);
-		Texture2D btnmais = ((Texture2D)(Resources.Load(("Textures/GUI/"+ texName), typeof(Texture2D))));
-		this.uniform = btnmais;
+		this.uniform = ((Texture2D)(Resources.Load(("Textures/GUI/"+ texName), typeof(Texture2D))));
 	}
 	
 	public virtual void SetBtnControlLabel()
@@ -138,9 +137,9 @@ public class Scene_SelChar : MonoBehaviour
 	
 	public virtual void SetBtnShaderLabel()
 	{
-		this.btnShaderlLabel = "On";
+		this.btnShaderLabel = "On";
 		if (this.usaShader == 0){
-			this.btnShaderlLabel = "Off";
+			this.btnShaderLabel = "Off";
 		}
 	}
 	

@@ -62,14 +62,14 @@ public class Scene_SelectEvent : MonoBehaviour
 			}
 		}
 		
-		float w = default(float);
-		float h = default(float);
+		float w = 0;
+		float h = 0;
 		if ((textureBG != null)){
-			GUI.DrawTexture(new Rect(0, 0, (float)Screen.width, (float)Screen.height), textureBG);
+			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), textureBG);
 		}
 		
 		
-		GUI.Box(new Rect(Screen.width / 10 * 7f, Screen.height / 10 * 0.5f, (float)(Screen.width / 10 * 3), (float)(Screen.height / 10 * 1)), ("Money: $" + GameData.Instance.userData.playerData.cash));
+		GUI.Box(new Rect(Screen.width / 10 * 7f, Screen.height / 10 * 0.5f, Screen.width / 10 * 3, Screen.height / 10 * 1), ("Money: $" + GameData.Instance.userData.playerData.cash));
 		
 		// Record panel is shown only if LoadEvent filled in a record holder; SetEventData clears
 		// the name right before loading.
@@ -81,10 +81,10 @@ public class Scene_SelectEvent : MonoBehaviour
 			GUI.Box(new Rect((w / 10 * 0.1f), (h / 10 * 3f), (w / 10 * 9.9f), (h / 10 * 3f)), eventoCorrent.nomeMelhorTempo);
 			GUI.Label(new Rect((w / 10 * 0.1f), (h / 10 * 6f), (w / 10 * 9.9f), (h / 10 * 3f)), GameUtil.secondsToTime(eventoCorrent.melhorTempo));
 			GUI.EndGroup();
-			GUI.Box(new Rect(Screen.width / 10 * 7f, Screen.height / 10 * 2f, (float)(Screen.width / 10 * 3), (float)(Screen.height / 10 * 1)), "Record");
+			GUI.Box(new Rect(Screen.width / 10 * 7f, Screen.height / 10 * 2f, Screen.width / 10 * 3, Screen.height / 10 * 1), "Record");
 		}
 		
-		if(GUI.Button(new Rect(Screen.width / 10 * 4.6f, Screen.height / 10 * 0.5f, (float)(Screen.width / 10 * 1), (float)(Screen.height / 10 * 1)), this.btnsetaL)){
+		if(GUI.Button(new Rect(Screen.width / 10 * 4.6f, Screen.height / 10 * 0.5f, Screen.width / 10 * 1, Screen.height / 10 * 1), this.btnsetaL)){
 			this.msg = String.Empty;
 			this.audio.Play();
 			// Index may go out of range here; SetEventData clamps it but in that case leaves the
@@ -92,7 +92,7 @@ public class Scene_SelectEvent : MonoBehaviour
 			this.idxCorrent--;
 			this.SetEventData();
 		}
-		if(GUI.Button(new Rect(Screen.width / 10 * 5.8f, Screen.height / 10 * 0.5f, (float)(Screen.width / 10 * 1), (float)(Screen.height / 10 * 1)), this.btnsetaR)){
+		if(GUI.Button(new Rect(Screen.width / 10 * 5.8f, Screen.height / 10 * 0.5f, Screen.width / 10 * 1, Screen.height / 10 * 1), this.btnsetaR)){
 			this.msg = String.Empty;
 			this.audio.Play();
 			this.idxCorrent++;

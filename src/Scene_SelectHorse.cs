@@ -27,8 +27,8 @@ public class Scene_SelectHorse : MonoBehaviour
 	{
 		foreach (AnimationState anim in this.horse1.animation)
 		{
-			anim.speed = (float)1;
-			((Component)(horse1)).animation.CrossFade("idle");
+			anim.speed = 1;
+			horse1.animation.CrossFade("idle");
 		}
 		
 		SetShader();
@@ -64,16 +64,16 @@ public class Scene_SelectHorse : MonoBehaviour
 		}
 		
 		GUI.Label(new Rect(Screen.width / 10 * 3.2f, Screen.height / 10 * 7.9f, Screen.width / 10 * 8.5f, Screen.height / 10 * 1.2f), this.msg);
-		GUI.Box(new Rect(Screen.width / 10 * 0.5f, (float)(Screen.height / 10 * 1), (float)(Screen.width / 10 * 3), (float)(Screen.height / 10 * 1)), this.nome);
-		if(GUI.Button(new Rect(Screen.width / 10 * 8.5f, Screen.height / 10 * 6f, (float)(Screen.width / 10 * 1), Screen.height / 10 * 1.2f), this.btnsetaR)){
+		GUI.Box(new Rect(Screen.width / 10 * 0.5f, Screen.height / 10 * 1, Screen.width / 10 * 3, Screen.height / 10 * 1), this.nome);
+		if(GUI.Button(new Rect(Screen.width / 10 * 8.5f, Screen.height / 10 * 6f, Screen.width / 10 * 1, Screen.height / 10 * 1.2f), this.btnsetaR)){
 			this.audio.Play();
 			this.SetIdxCorrent(this.idxCorrent + 1);
 		}
-		if(GUI.Button(new Rect((Screen.width / 10 * 7), Screen.height / 10 * 8.8f, (float)(Screen.width / 10 * 2), (float)(Screen.height / 10 * 1)), "Select")){
+		if(GUI.Button(new Rect((Screen.width / 10 * 7), Screen.height / 10 * 8.8f, Screen.width / 10 * 2, Screen.height / 10 * 1), "Select")){
 			this.audio.Play();
 			this.Seleciona();
 		}
-		if(GUI.Button(new Rect((float)(Screen.width / 10 * 1), Screen.height / 10 * 8.8f, (float)(Screen.width / 10 * 3), (float)(Screen.height / 10 * 1)), "Cancel")){
+		if(GUI.Button(new Rect(Screen.width / 10 * 1, Screen.height / 10 * 8.8f, Screen.width / 10 * 3, Screen.height / 10 * 1), "Cancel")){
 			this.audio.Play();
 			Application.LoadLevel("Scene_Menu");
 		}
@@ -104,21 +104,21 @@ public class Scene_SelectHorse : MonoBehaviour
 			// Horses with paiId 0 get one texture on the body mesh; others are textured through
 			// GameUtil.SetTextureToHorse2.
 			if(hd.paiId == 0){
-				((Component)(this.horse1.FindChild("Cylinder_001"))).renderer.material.mainTexture = text;
+				this.horse1.FindChild("Cylinder_001").renderer.material.mainTexture = text;
 			}else{
 				GameUtil.SetTextureToHorse2(horse1, hd);
 			}
 			
 			// A second material, when present, is the jockey and gets the "jk0" texture for the
 			// player's uniform, e.g. uniform 4 loads "Textures/Jokeys/jk04".
-			if(((Component)(this.horse1.FindChild("Cylinder_001"))).renderer.materials.Length > 1){
+			if(this.horse1.FindChild("Cylinder_001").renderer.materials.Length > 1){
 				text = ((Texture2D)(Resources.Load(("Textures/Jokeys/jk0" + GameData.Instance.userData.playerData.uniforme), typeof(Texture2D))));
-				((Component)(this.horse1.FindChild("Cylinder_001"))).renderer.materials[1].mainTexture = text;
+				this.horse1.FindChild("Cylinder_001").renderer.materials[1].mainTexture = text;
 			}
 			// The training hint appears only in training mode, when attribute points are below
 			// GameUtil.GetMaxAtt.
 			if (GameData.Instance.fluxoEstado == 0){
-				int valTotal = (int)default(float);
+				int valTotal = 0;
 				int valTotalFull = GameUtil.GetMaxAtt(this.hd);
 				valTotal = GameUtil.GetAttTotal(this.hd);
 				
@@ -136,7 +136,7 @@ public class Scene_SelectHorse : MonoBehaviour
 		if((hd == null)){
 			return;
 		}
-		int x = default(int);
+		int x = 0;
 		string horseText;
 		GameObject[] go;
 		if(GameData.Instance.fluxoEstado == 0){
@@ -200,11 +200,11 @@ public class Scene_SelectHorse : MonoBehaviour
 		// The body material gets the self-illuminated shader only when the preference is 0, while
 		// a second material always gets it.
 		if (usaShader==0){
-			((Component)(this.horse1.FindChild("Cylinder_001"))).renderer.material.shader = Shader.Find("Self-Illumin/Diffuse");
+			this.horse1.FindChild("Cylinder_001").renderer.material.shader = Shader.Find("Self-Illumin/Diffuse");
 		}
 		
 		if (this.horse1.FindChild("Cylinder_001").renderer.materials.Length > 1){
-			((Component)(this.horse1.FindChild("Cylinder_001"))).renderer.materials[1].shader = Shader.Find("Self-Illumin/Diffuse");
+			this.horse1.FindChild("Cylinder_001").renderer.materials[1].shader = Shader.Find("Self-Illumin/Diffuse");
 		}
 	}
 	

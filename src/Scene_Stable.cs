@@ -111,14 +111,14 @@ public class Scene_Stable : MonoBehaviour
 		if (isMoving) {
 			// Eases toward the slot's x at 2 * deltaTime of the remaining gap per frame; it stops
 			// once within 0.5 units on either side.
-			float f2 = GetTargetX() - transform.position.x;
+			float diff = GetTargetX() - transform.position.x;
 			
 			var _transform = transform.position;
-			_transform.x = transform.position.x + f2 * (Time.deltaTime * 2);
+			_transform.x = transform.position.x + diff * (Time.deltaTime * 2);
 			transform.position = _transform;
 			
-			if (!(f2 <= -0.5f)) {
-				if (!(f2 >= 0.5f)) {
+			if (!(diff <= -0.5f)) {
+				if (!(diff >= 0.5f)) {
 					isMoving = false;
 					// Stats are only refreshed after the slide settles, so arrow presses leave the
 					// previous horse shown until arrival.
@@ -280,41 +280,31 @@ public class Scene_Stable : MonoBehaviour
 		// yOriginal is read from horse1 before it is moved, so this relies on horse1 still being
 		// at its scene height.
 		yOriginal = horse1.position.y;
-		int num = 1000;
-		
 		var _horse1 = horse1.position;
-		_horse1.y = (float) num;
+		_horse1.y = 1000;
 		horse1.position = _horse1;
 		
-		int num2 = 1000;
-		
 		var _horse2 = horse2.position;
-		_horse2.y = (float) num2;
+		_horse2.y = 1000;
 		horse2.position = _horse2;
 		
-		int num3 = 1000;
-		
 		var _horse3 = horse3.position;
-		_horse3.y = (float) num3;
+		_horse3.y = 1000;
 		horse3.position = _horse3;
 		
-		int num4 = 1000;
 		var _horse4 = horse4.position;
-		_horse4.y = (float) num4;
+		_horse4.y = 1000;
 		horse4.position = _horse4;
 		
-		int num5 = 1000;
 		var _horse5 = horse5.position;
-		_horse5.y = (float) num5;
+		_horse5.y = 1000;
 		horse5.position = _horse5;
 		
 		// Clears the selection first so an empty list leaves nothing selected.
 		SetHorseCorrent(-1);
 		if (playerHorses.length > 0) {
-			float y = yOriginal;
-			
 			var _horse1_1 = horse1.position;
-			_horse1_1.y = y;
+			_horse1_1.y = yOriginal;
 			horse1.position = _horse1_1;
 			
 			SetHorseCorrent(0);
@@ -330,10 +320,8 @@ public class Scene_Stable : MonoBehaviour
 			SetAnimation(horse1);
 		}
 		if (playerHorses.length > 1) {
-			float y2 = yOriginal;
-			
 			var _horse2_1 = horse2.position;
-			_horse2_1.y = y2;
+			_horse2_1.y = yOriginal;
 			horse2.position = _horse2_1;
 			
 			horseData = playerHorses[1] as HorseData;
@@ -346,10 +334,8 @@ public class Scene_Stable : MonoBehaviour
 			SetAnimation(horse2);
 		}
 		if (playerHorses.length > 2) {
-			float y3 = yOriginal;
-			
 			var _horse3_1 = horse3.position;
-			_horse3_1.y = y3;
+			_horse3_1.y = yOriginal;
 			horse3.position = _horse3_1;
 			
 			horseData = playerHorses[2] as HorseData;
@@ -362,10 +348,8 @@ public class Scene_Stable : MonoBehaviour
 			SetAnimation(horse3);
 		}
 		if (playerHorses.length > 3) {
-			float y4 = yOriginal;
-			
 			var _horse4_1 = horse4.position;
-			_horse4_1.y = y4;
+			_horse4_1.y = yOriginal;
 			horse4.position = _horse4_1;
 			
 			horseData = playerHorses[3] as HorseData;
@@ -378,10 +362,8 @@ public class Scene_Stable : MonoBehaviour
 			SetAnimation(horse4);
 		}
 		if (playerHorses.length > 4) {
-			float y5 = yOriginal;
-			
 			var _horse5_1 = horse5.position;
-			_horse5_1.y = y5;
+			_horse5_1.y = yOriginal;
 			horse5.position = _horse5_1;
 			
 			horseData = playerHorses[4] as HorseData;
@@ -457,9 +439,7 @@ public class Scene_Stable : MonoBehaviour
 		IEnumerator enumerator = aHorse.animation.GetEnumerator();
 		
 		while (enumerator.MoveNext()) {
-			object objectAnimationStatus = enumerator.Current;
-			
-			AnimationState animationState = (AnimationState)objectAnimationStatus;
+			AnimationState animationState = (AnimationState)enumerator.Current;
 			
 			animationState.speed = UnityEngine.Random.Range(0.5f, 1.7f);
 			aHorse.animation.CrossFade("idle");
@@ -468,13 +448,13 @@ public class Scene_Stable : MonoBehaviour
 	
 	public virtual void SetShader()
 	{
-		int num = 1;
+		int usaShader = 1;
 		// Missing key counts as 1, leaving materials unchanged; only an explicit 0 switches all
 		// five to the self-illuminated shader.
 		if (PlayerPrefs.HasKey("usashader")) {
-			num = PlayerPrefs.GetInt("usashader");
+			usaShader = PlayerPrefs.GetInt("usashader");
 		}
-		if (num == 0) {
+		if (usaShader == 0) {
 			horse1.FindChild("Armature").FindChild("reference").renderer.material.shader = Shader.Find("Self-Illumin/Diffuse");
 			horse2.FindChild("Armature").FindChild("reference").renderer.material.shader = Shader.Find("Self-Illumin/Diffuse");
 			horse3.FindChild("Armature").FindChild("reference").renderer.material.shader = Shader.Find("Self-Illumin/Diffuse");
