@@ -192,18 +192,18 @@ public class EventoData
 				float pontosAux = 100;
 				float pt;
 				float pts;
-				int pontosQuedaao = 30;
+				int pontosPrimeiro = 30;
 				// Points for first place are 30, 35 in group 2 and 40 in group 1, dropping 4 per
 				// place and scaled by average points over the horse's points.
-				if(grupoBase == 2) pontosQuedaao = 35;
+				if(grupoBase == 2) pontosPrimeiro = 35;
 				else
-				if(grupoBase==1) pontosQuedaao = 40;
+				if(grupoBase==1) pontosPrimeiro = 40;
 				for (int i=0;i< ordemChegada.length ;i++)
 				{
 					aCavalo2 =	ordemChegada[i] as HorseData;
 					pt =	pontuacaoMedia;
 					pts =	aCavalo2.pontos;
-					aCavalo2.pontosEvento =(int)((pt /  pts) *  (pontosQuedaao-(4*i))) ;
+					aCavalo2.pontosEvento =(int)((pt /  pts) *  (pontosPrimeiro-(4*i))) ;
 					aCavalo2.pontos = aCavalo2.pontos + aCavalo2.pontosEvento ;
 					
 					// Prize percent starts at 100 and drops 30, 20, then 10 per place: 100, 70,
@@ -313,25 +313,25 @@ public class EventoData
 		/// Best time and holder are saved per event under keys prefixed by the event id.
 		/// </summary>
 		public virtual void SaveEvento(){
-			string keyNAme = id + "nomeMelhorTempo";
-			 PlayerPrefs.SetString( keyNAme, nomeMelhorTempo );
+			string keyName = id + "nomeMelhorTempo";
+			 PlayerPrefs.SetString( keyName, nomeMelhorTempo );
 			 
-			 keyNAme = id + "besttime";
-			 PlayerPrefs.SetFloat( keyNAme, melhorTempo );
+			 keyName = id + "besttime";
+			 PlayerPrefs.SetFloat( keyName, melhorTempo );
 		}
 		
 		public virtual void LoadEvent()
 		{
-			string keyNAme = id + "nomeMelhorTempo";
-			if( PlayerPrefs.HasKey (  keyNAme ) ){
-				nomeMelhorTempo = PlayerPrefs.GetString( keyNAme);
+			string keyName = id + "nomeMelhorTempo";
+			if( PlayerPrefs.HasKey (  keyName ) ){
+				nomeMelhorTempo = PlayerPrefs.GetString( keyName);
 			}
 			
 			melhorTempo = 9999;
-			keyNAme = id + "besttime";
+			keyName = id + "besttime";
 			
-			if( PlayerPrefs.HasKey (  keyNAme ) ){
-				melhorTempo = PlayerPrefs.GetFloat( keyNAme);
+			if( PlayerPrefs.HasKey (  keyName ) ){
+				melhorTempo = PlayerPrefs.GetFloat( keyName);
 				// A stored time under 1 is treated as no record.
 				if(melhorTempo <1) melhorTempo = 9999;
 			}		

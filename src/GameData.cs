@@ -7,7 +7,7 @@ using Array = System.Array;
 /// in cavalosG1, cavalosG2 or cavalosG3 by tier, and bred horses are added to the same lists.
 /// </summary>
 [Serializable()]
-public class GameData : object {
+public class GameData {
 	
 	[NonSerialized()] 
 	public static GameData Instance = null;
@@ -60,7 +60,7 @@ public class GameData : object {
 	/// </summary>
 	public static GameData GetInstance()
 	{
-		if (!(Instance != null))
+		if (Instance == null)
 		{
 			Instance = new GameData();
 			
@@ -389,12 +389,12 @@ i=0;
 	/// </summary>
 	public virtual HorseData  GetHorseById( int aId )
 	{
-		int Xi = 0;
+		int i = 0;
 		HorseData hd = null;
-		Xi = 0;
-		for(Xi=0; Xi < cavalosG3.length; Xi++) 
+		i = 0;
+		for(i=0; i < cavalosG3.length; i++) 
 		{
-			hd = cavalosG3[ Xi ] as HorseData;
+			hd = cavalosG3[ i ] as HorseData;
 			if ((hd.id == aId))
 			{
 				hd.grupo = 3;
@@ -402,10 +402,10 @@ i=0;
 			}
 		}
 		
-		Xi = 0;
-		for(Xi=0; Xi < cavalosG2.length; Xi++) 
+		i = 0;
+		for(i=0; i < cavalosG2.length; i++) 
 		{
-			hd = cavalosG2[ Xi ] as HorseData;
+			hd = cavalosG2[ i ] as HorseData;
 			if ((hd.id == aId))
 			{
 				hd.grupo = 2;
@@ -413,10 +413,10 @@ i=0;
 			}
 		}
 		
-		Xi = 0;
-		for(Xi=0; Xi < cavalosG1.length; Xi++) 
+		i = 0;
+		for(i=0; i < cavalosG1.length; i++) 
 		{
-			hd = cavalosG1[ Xi ] as HorseData;
+			hd = cavalosG1[ i ] as HorseData;
 			if ((hd.id == aId))
 			{
 				hd.grupo = 1;
@@ -452,9 +452,9 @@ i=0;
 		UnityScript.Lang.Array returnArray = new UnityScript.Lang.Array();
 		HorseData hd = null;
 		
-		for(int Xi = 0; Xi < cavalosGrupoTemp.length; Xi++)
+		for(int i = 0; i < cavalosGrupoTemp.length; i++)
 		{
-			hd = cavalosGrupoTemp[ Xi ] as HorseData;//desta maneira copio pq se ele pegar o proprio objeto, vou remove-lo no futuro...
+			hd = cavalosGrupoTemp[ i ] as HorseData;//desta maneira copio pq se ele pegar o proprio objeto, vou remove-lo no futuro...
 			if (!userData.playerData.IdIsHorsePlayer(hd.id))
 			{
 				randArray.push(hd);
@@ -464,7 +464,7 @@ i=0;
 		
 		// Each pick removes the horse from randArray, which is what prevents duplicates. randArray
 		// is a separate array, so the tier list itself is never shrunk.
-		for(int Xi = 0; Xi < aSize; Xi++)
+		for(int i = 0; i < aSize; i++)
 		{
 			if (randArray.length > 0)
 			{
@@ -1600,9 +1600,9 @@ i=0;
 		float pushDoCavalo = 0;
 		
 		
-		foreach(HorseData hDw in cavalosG2)
+		foreach(HorseData cavalo in cavalosG2)
 		{
-			pushDoCavalo = pushMaxBase + hDw.push;
+			pushDoCavalo = pushMaxBase + cavalo.push;
 			
 			// menorImpulsao starts at 999 and is never reset, so it can only decrease across
 			// calls.

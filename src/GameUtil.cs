@@ -25,10 +25,10 @@ public class GameUtil
 	{
 		EventoData evento = null;
 		HorseData horse = null;
-		float f1 = new float();
-		float f2 = new float();
+		float pontuacaoMedia = 0;
+		float pontosCavalo = 0;
 		int pointsVal = 30;
-		int i = new int();
+		int i = 0;
 		UnityScript.Lang.Array cavs = new UnityScript.Lang.Array();
 		for (int j = 0; j < GameData.Instance.eventos.length; j++)
 		{
@@ -66,12 +66,12 @@ public class GameUtil
 				// horse in a later event adds nothing.
 				if (!(horse.pontosJaCalculado))
 				{
-					f1 = evento.pontuacaoMedia;
-					f2 = horse.pontos;
+					pontuacaoMedia = evento.pontuacaoMedia;
+					pontosCavalo = horse.pontos;
 					// Worked example: average 100, horse points 50, pointsVal 40, i 1 gives
 					// 100/50*36 = 72. Zero horse points make the division infinite before the int
 					// cast.
-					horse.pontosEvento = (int)(f1 / f2 * (pointsVal - 4 * i));
+					horse.pontosEvento = (int)(pontuacaoMedia / pontosCavalo * (pointsVal - 4 * i));
 					horse.pontos = horse.pontos + horse.pontosEvento;
 					horse.pontosJaCalculado = true;
 				}
