@@ -49,7 +49,7 @@ public class EventoData
 		participantes = 1;
 		cavaloPlayer = aCavaloPlayer;
 		// Training has one participant, so no opponent horses are requested.
-		cavalos = GameData.Instance.GetRandoHorses(cavaloPlayer.grupo, participantes -1);
+		cavalos = GameData.Instance.GetRandomHorses(cavaloPlayer.grupo, participantes -1);
 		ordemChegada = new  Array();
 		ordemVolta = new  Array();
 		cavaloPlayer.posicao = -1;
@@ -96,7 +96,7 @@ public class EventoData
 		voltas = aVoltas;
 		cavaloPlayer = null;
 		// Tournaments use five participants: the player plus four opponents.
-		cavalos = GameData.Instance.GetRandoHorses(aGrupo, participantes -1);
+		cavalos = GameData.Instance.GetRandomHorses(aGrupo, participantes -1);
 		ordemChegada = new  Array();
 		ordemVolta = new  Array();
 		voltaCorrente = 1;

@@ -434,7 +434,7 @@ i=0;
 	/// appears twice in the result. If fewer horses are eligible than aSize, the array is shorter.
 	/// If aSize is 0 or less, it is empty.
 	/// </summary>
-	public virtual UnityScript.Lang.Array  GetRandoHorses( int aGrupo ,   int aSize )
+	public virtual UnityScript.Lang.Array  GetRandomHorses( int aGrupo ,   int aSize )
 	{
 		
 		// A group of 0 is treated as tier 3. Any value other than 1 or 2 also falls through to

@@ -28,7 +28,7 @@ public class PlayerData
 
     /// <summary>
     /// Counts only ids above 0 as owned; a negative id is skipped here but still blocks its slot in
-    /// ByHorse, which looks for 0.
+    /// BuyHorse, which looks for 0.
     /// </summary>
     public virtual int GetNumHorses()
     {
@@ -85,7 +85,7 @@ public class PlayerData
     /// five full, nothing changes. Neither cash nor aId is checked, so cash can go negative and the
     /// same id can fill two slots.
     /// </summary>
-    public virtual void ByHorse(int aId, float aPreco)
+    public virtual void BuyHorse(int aId, float aPreco)
     {
         bool aColocou = false;
         if ( idCavalo1 == 0 ) 

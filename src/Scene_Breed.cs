@@ -758,7 +758,7 @@ public class Scene_Breed : MonoBehaviour
             }
             // The player pays the full valorTotal, breed fee plus both rents, then the counters
             // update and everything is saved.
-            GameData.Instance.userData.playerData.ByHorse(this.breedHorse.id, this.valorTotal);
+            GameData.Instance.userData.playerData.BuyHorse(this.breedHorse.id, this.valorTotal);
 			GameData.Instance.maxId = this.breedHorse.id;
             ++GameData.Instance.numBreeds;
             GameData.Instance.SavePlayerPrefs();

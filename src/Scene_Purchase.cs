@@ -155,7 +155,7 @@ public class Scene_Purchase : MonoBehaviour {
 		 			msg = "The limit is 5 horses";
 		 		else {
 						audio.Play();
-			 			GameData.Instance.userData.playerData.ByHorse(idHorse,preco);
+			 			GameData.Instance.userData.playerData.BuyHorse(idHorse,preco);
 			 			// Saved before leaving so the purchase survives the scene change.
 			 			GameData.Instance.SaveData();
 						Application.LoadLevel("Scene_Menu");

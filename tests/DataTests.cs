@@ -57,12 +57,12 @@ public class DataTests
 	public void BuyingFillsTheFirstFreeSlotAndAFullStableChargesNothing()
 	{
 		PlayerData p = new PlayerData { cash = 1000, idCavalo1 = 5 };
-		p.ByHorse(7, 300);
+		p.BuyHorse(7, 300);
 		Assert.Equal(7, p.idCavalo2);
 		Assert.Equal(700, p.cash);
 		Assert.Equal(2, p.GetNumHorses());
 		p.idCavalo3 = p.idCavalo4 = p.idCavalo5 = 9;
-		p.ByHorse(8, 300);
+		p.BuyHorse(8, 300);
 		Assert.Equal(700, p.cash);
 		Assert.False(p.IdIsHorsePlayer(8));
 	}
@@ -86,11 +86,11 @@ public class DataTests
 		GameData data = Load();
 		data.userData.playerData.idCavalo1 = 1;
 		data.userData.playerData.idCavalo2 = 2;
-		UnityScript.Lang.Array drawn = data.GetRandoHorses(2, 40);
+		UnityScript.Lang.Array drawn = data.GetRandomHorses(2, 40);
 		Assert.Equal(data.cavalosG2.length - 2, drawn.length);
 		System.Collections.Generic.HashSet<int> ids = new System.Collections.Generic.HashSet<int>();
 		foreach (HorseData h in drawn) Assert.True(ids.Add(h.id) && h.id != 1 && h.id != 2);
-		Assert.Equal(0, data.GetRandoHorses(1, 0).length);
-		Assert.Equal(27, ((HorseData)data.GetRandoHorses(0, 5)[0]).id);
+		Assert.Equal(0, data.GetRandomHorses(1, 0).length);
+		Assert.Equal(27, ((HorseData)data.GetRandomHorses(0, 5)[0]).id);
 	}
 }
