@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class GameNetwork
@@ -12,7 +11,7 @@ public class GameNetwork
 	public static GameNetwork GetInstance()
 	{
 		// Lazily creates the shared instance on first call; later calls return the same object.
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator((object) Instance, null))
+		if (Instance == null)
 		{
 			Instance = new GameNetwork();
 		}

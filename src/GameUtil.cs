@@ -104,7 +104,7 @@ public class GameUtil
 			int ms = (int)(t * 1000);
 			ms %= 1000;
 			// Example: 75.25 gives m 1, ss 15, ms 250, shown as "01:15:250".
-			s = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(m.ToString("00"), ":"), ss.ToString("00")), ":"), ms.ToString("000"));
+			s = m.ToString("00") + ":" + ss.ToString("00") + ":" + ms.ToString("000");
 		}
 		return s;
 	}
@@ -161,13 +161,13 @@ public class GameUtil
 	public static Texture2D MudaTextura(string aTextureBase, float aVariacao)
 	{
 		// Loads by name under Textures/Cavalos; aVariacao is not used here.
-		Texture2D tex = (Texture2D) UnityEngine.Resources.Load(Boo.Lang.Runtime.RuntimeServices.op_Addition("Textures/Cavalos/", aTextureBase), typeof(Texture2D));
+		Texture2D tex = (Texture2D) UnityEngine.Resources.Load("Textures/Cavalos/" + aTextureBase, typeof(Texture2D));
 		return tex;
 	}
 	public static Texture2D MudaTexturaOld(string aTextureBase, float aVariacao)
 	{
 		// Instantiated copy, so pixel edits do not touch the shared asset.
-		Texture2D tex = (Texture2D) UnityEngine.Object.Instantiate((Texture2D) UnityEngine.Resources.Load(Boo.Lang.Runtime.RuntimeServices.op_Addition("Textures/Cavalos/", aTextureBase), typeof(Texture2D)));
+		Texture2D tex = (Texture2D) UnityEngine.Object.Instantiate((Texture2D) UnityEngine.Resources.Load("Textures/Cavalos/" + aTextureBase, typeof(Texture2D)));
 		// Brightness factor: aVariacao 20 gives 1.2.
 		float blue = 1 + aVariacao / 100;
 		Color[] maincolors = new Color[3]{Color.red,Color.green,Color.blue};

@@ -443,7 +443,7 @@ public class HorseJump : MonoBehaviour
 			vdt = vdtAcc;
 		}
 		// onLimite, set elsewhere, halts the horse outright for this frame and is consumed here.
-		if (!RuntimeServices.EqualityOperator(cavalo, null) && cavalo.onLimite)
+		if (cavalo != null && cavalo.onLimite)
 		{
 			push = 0f;
 			speed = 0f;
@@ -479,7 +479,7 @@ public class HorseJump : MonoBehaviour
 		}
 		base.transform.Translate(direction, Space.World);
 		// The run timer starts on the first frame with positive speed, not when the run is set up.
-		if (!RuntimeServices.EqualityOperator(cavalo, null) && !cavalo.initEvent && !(speed <= 0f))
+		if (cavalo != null && !cavalo.initEvent && !(speed <= 0f))
 		{
 			cavalo.initEvent = true;
 			cavalo.startTimer = Time.time;
@@ -578,7 +578,7 @@ public class HorseJump : MonoBehaviour
 	/// </summary>
 	private void controleProva(bool aSimulacao)
 	{
-		if (RuntimeServices.EqualityOperator(cavalo, null))
+		if (cavalo == null)
 		{
 			return;
 		}
@@ -833,7 +833,7 @@ public class HorseJump : MonoBehaviour
 			if (!(base.animation["jump"].normalizedTime >= 1f))
 			{
 				CldData cldData = hcd.getCldData(base.animation["jump"].normalizedTime);
-				if (!RuntimeServices.EqualityOperator(cldData, null))
+				if (cldData != null)
 				{
 					position = coliderSalto.position;
 					position.y = cldData.y;
@@ -959,7 +959,7 @@ public class HorseJump : MonoBehaviour
 		GUI.Box(new Rect(barraWidth / 10f * 4f, 0, barraValue, barraHeight), string.Empty);
 		GUI.Box(new Rect(barraWidth / 10f * 4f, 0, push / pushMaximo * barraValue, barraHeight), string.Empty, estiloBarra1);
 		GUI.EndGroup();
-		if (!RuntimeServices.EqualityOperator(cavalo, null))
+		if (cavalo != null)
 		{
 			GUI.contentColor = Color.white;
 			GUI.Box(new Rect(Screen.width * 0.01f, Screen.height * 0.01f, Screen.width / 10 * 2.9f, Screen.height / 10 * 0.7f), cavalo.nome);
@@ -1012,7 +1012,7 @@ public class HorseJump : MonoBehaviour
 						UnityRuntimeServices.Update(enumerator, entrante);
 						break;
 					}
-					if (!RuntimeServices.EqualityOperator(horseData, null) && GUI.Button(new Rect(Screen.width / 10 * 3.55f, Screen.height / 10 * 6.5f, Screen.width / 10 * 2.9f, Screen.height / 10 * 1f), "Watch " + horseData.nome))
+					if (horseData != null && GUI.Button(new Rect(Screen.width / 10 * 3.55f, Screen.height / 10 * 6.5f, Screen.width / 10 * 2.9f, Screen.height / 10 * 1f), "Watch " + horseData.nome))
 					{
 						autoDirection = false;
 						SetupHorseAI(horseData, terminados);
@@ -1181,7 +1181,7 @@ public class HorseJump : MonoBehaviour
 		cavalo = aHorse;
 		AIisPlaying = true;
 		lastnumFaults = 0;
-		if (RuntimeServices.EqualityOperator(cavalo, null))
+		if (cavalo == null)
 		{
 			return;
 		}
@@ -1265,7 +1265,7 @@ public class HorseJump : MonoBehaviour
 		lastnumFaults = 0;
 		AIisPlaying = false;
 		cavalo = GameData.Instance.eventoSel.cavaloPlayer;
-		if (RuntimeServices.EqualityOperator(cavalo, null))
+		if (cavalo == null)
 		{
 			return;
 		}
@@ -1325,7 +1325,7 @@ public class HorseJump : MonoBehaviour
 	/// </summary>
 	private void SetTexturePlayer()
 	{
-		if (RuntimeServices.EqualityOperator(GameData.Instance.eventoSel.cavaloPlayer, null))
+		if (GameData.Instance.eventoSel.cavaloPlayer == null)
 		{
 			return;
 		}

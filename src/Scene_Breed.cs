@@ -337,7 +337,7 @@ public class Scene_Breed : MonoBehaviour
 	public virtual void GetDataFromHorse(int dir)
 	{
 		this.msg = string.Empty;
-		if (RuntimeServices.EqualityOperator(this.cavalos, null))
+		if (this.cavalos == null)
 		{
 			this.SetGroup(2);
 		}
@@ -570,14 +570,14 @@ public class Scene_Breed : MonoBehaviour
                     {
                         if (this.estado == 2)
                         {
-                            if (RuntimeServices.EqualityOperator(this.mare, null))
+                            if (this.mare == null)
                             {
                                 this.msg = "Female not defined";
                                 return;
                             }
                             else
                             {
-                                if (RuntimeServices.EqualityOperator(this.stallion, null))
+                                if (this.stallion == null)
                                 {
                                     this.msg = "Male not defined";
                                     return;
@@ -691,11 +691,11 @@ public class Scene_Breed : MonoBehaviour
 	
 	private void DoBreed()
 	{
-		if (RuntimeServices.EqualityOperator(this.mare, null))
+		if (this.mare == null)
 		{
 			this.msg = "Female not defined";
 		}
-		else if (RuntimeServices.EqualityOperator(this.stallion, null))
+		else if (this.stallion == null)
 		{
 			this.msg = "Male not defined";
 		}

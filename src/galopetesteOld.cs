@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -154,13 +153,13 @@ public class galopetesteOld : MonoBehaviour
 		float durationMaxY = Time.time - maxYTimeChange;
 		if (aY == maxY)
 		{
-			Debug.Log((object)(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(" mantendo maxY: ", (object)maxY), " duracao:"), (object)durationMaxY)));
+			Debug.Log(" mantendo maxY: " + maxY + " duracao:" + durationMaxY);
 		}
 		else
 		{
 			maxY = aY;
 			maxYTimeChange = Time.time;
-			Debug.Log((object)(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(" maxY: ", (object)maxY), " duracao:"), (object)durationMaxY)));
+			Debug.Log(" maxY: " + maxY + " duracao:" + durationMaxY);
 		}
 	}
 }

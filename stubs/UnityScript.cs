@@ -76,18 +76,6 @@ namespace Boo.Lang.Runtime
 {
 	public static class RuntimeServices
 	{
-		static bool IsNull(object value)
-		{
-			UnityEngine.Object unityObject = value as UnityEngine.Object;
-			return value == null || (!ReferenceEquals(unityObject, null) && !unityObject);
-		}
-
-		public static bool EqualityOperator(object lhs, object rhs)
-		{
-			if (IsNull(lhs) || IsNull(rhs)) return IsNull(lhs) && IsNull(rhs);
-			return lhs.Equals(rhs);
-		}
-
 		public static object Coerce(object value, Type toType)
 		{
 			if (value == null || toType.IsInstanceOfType(value)) return value;
@@ -95,9 +83,5 @@ namespace Boo.Lang.Runtime
 		}
 
 		public static int UnboxInt32(object value) { return Convert.ToInt32(value); }
-
-		public static string op_Addition(string lhs, string rhs) { return lhs + rhs; }
-
-		public static string op_Addition(string lhs, object rhs) { return lhs + rhs; }
 	}
 }
