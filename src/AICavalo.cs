@@ -182,13 +182,13 @@ public class AICavalo : MonoBehaviour
 			//definindo o steering do cavalo
 			NavigateTowardsWaypoint ();
 			
-			int do_until_end_of_race = 999;
+			int inicioSprint = 999;
 			
 			// On the final lap, the last 7 to 12 waypoints are a sprint where push only rises; the
 			// offset is rerolled every frame.
-			if(cavalo.currentLap == GameData.Instance.eventoSel.voltas) do_until_end_of_race = waypoints.length - Random.Range(7, 13);
+			if(cavalo.currentLap == GameData.Instance.eventoSel.voltas) inicioSprint = waypoints.length - Random.Range(7, 13);
 			
-			if(currentWaypoint > do_until_end_of_race){
+			if(currentWaypoint > inicioSprint){
 				
 
 				push += 25 * Time.deltaTime;
@@ -391,15 +391,15 @@ public class AICavalo : MonoBehaviour
 	}
 	
 	public void SetShader (){
-		int s = 1 ;
+		int usaShader = 1 ;
 	 
 		// Without a saved preference the original shaders are kept; only 0 switches to
 		// self-illuminated.
 		if (PlayerPrefs.HasKey ("usashader")) 
-			s = PlayerPrefs.GetInt ("usashader");
+			usaShader = PlayerPrefs.GetInt ("usashader");
 		
 
-		if (s == 0) {
+		if (usaShader == 0) {
 			transform.FindChild ("Cylinder_001").renderer.material.shader = Shader.Find ("Self-Illumin/Diffuse");
 			if (transform.FindChild ("Cylinder_001").renderer.materials.Length > 1) {
 				transform.FindChild ("Cylinder_001").renderer.materials [1].shader = Shader.Find ("Self-Illumin/Diffuse");

@@ -147,25 +147,20 @@ public class HorseJumpAjuste : MonoBehaviour {
 		float zDiff = transform.position.z - coliderSaltoRelativeZ;
 		float ydiff = transform.position.y - coliderSaltoRelativeY;
 		
-		float botao = ydiff;
 		Vector3 posColider = coliderSalto.position;
-		posColider.y = botao;
+		posColider.y = ydiff;
 		coliderSalto.position = posColider;
 		
 		// ajustar colider em Z T
 		zDiff = transform.position.z - coliderSaltoRelativeZT;
-		float botaoT = zDiff;
-		
 		posColider = coliderSaltoT.position;
-		posColider.z = botaoT;
+		posColider.z = zDiff;
 		coliderSaltoT.position = posColider;	
 
 		
 		ydiff = transform.position.y - coliderSaltoRelativeYT;
-		float botaoY = ydiff;
-		
 		posColider = coliderSaltoT.position;
-		posColider.y = botaoY;
+		posColider.y = ydiff;
 		coliderSaltoT.position = posColider;	
 		
 	}

@@ -26,25 +26,23 @@ public class SmoothFollow : MonoBehaviour
 		if (!(bool) target) {
 			return;
 		}
-		float y = target.eulerAngles.y;
-		float num = target.position.y + height;
-		float y2 = ((Transform)(((Component)(this)).transform)).eulerAngles.y;
-		float y3 = ((Transform)(((Component)(this)).transform)).position.y;
+		float wantedRotationAngle = target.eulerAngles.y;
+		float wantedHeight = target.position.y + height;
+		float currentRotationAngle = transform.eulerAngles.y;
+		float currentHeight = transform.position.y;
 		// Yaw and height are damped separately; the camera sits distance units behind the target's
 		// damped heading.
-		y2 = Mathf.LerpAngle(y2, y, rotationDamping * Time.deltaTime);
-		y3 = Mathf.Lerp(y3, num, heightDamping * Time.deltaTime);
-		Quaternion quaternion = Quaternion.Euler(0, y2, 0);
-		((Transform)(((Component)(this)).transform)).position = target.position;
-		((Transform)(((Component)(this)).transform)).position -= quaternion * Vector3.forward * distance;
+		currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
+		currentHeight = Mathf.Lerp(currentHeight, wantedHeight, heightDamping * Time.deltaTime);
+		Quaternion currentRotation = Quaternion.Euler(0, currentRotationAngle, 0);
+		transform.position = target.position;
+		transform.position -= currentRotation * Vector3.forward * distance;
 		// Height is written after the horizontal placement so the damped y is not lost when
 		// position is overwritten.
-		float y4 = y3;
-		
 		var _transform = transform.position;
-		_transform.y = y4;
+		_transform.y = currentHeight;
 		transform.position = _transform;
 		
-		((Component)(this)).transform.LookAt(target);
+		transform.LookAt(target);
 	}
 }

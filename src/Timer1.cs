@@ -35,11 +35,11 @@ public class Timer1 : MonoBehaviour
 	/// </summary>
 	public virtual string secondsToTime(float t)
 	{
-		int num = (int)Mathf.Floor(t / 60);
-		int num2 = (int)Mathf.Floor(t - num * 60);
-		int num3 = (int)(t * 1000);
-		num3 %= 1000;
-		return num.ToString("00") + ":" + num2.ToString("00") + ":" + num3.ToString("000");
+		int minutes = (int)Mathf.Floor(t / 60);
+		int seconds = (int)Mathf.Floor(t - minutes * 60);
+		int milliseconds = (int)(t * 1000);
+		milliseconds %= 1000;
+		return minutes.ToString("00") + ":" + seconds.ToString("00") + ":" + milliseconds.ToString("000");
 	}
 	
 	public virtual void OnTriggerExit(Collider car)

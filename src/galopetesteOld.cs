@@ -17,24 +17,24 @@ public class galopetesteOld : MonoBehaviour
 	Transform armature;
 	float armatureY;
 	float csDesloc;
-	float amDescloc;
+	float amDesloc;
 	float maxY;
 	float maxYTimeChange;
 	
 	public galopetesteOld()
 	{
-		csDesloc = (float)24;
-		amDescloc = (float)20;
+		csDesloc = 24;
+		amDesloc = 20;
 	}
 	
 	public virtual void Start()
 	{
-		animation["jump"].speed = animation["jump"].speed * (float)1;
+		animation["jump"].speed = animation["jump"].speed * 1;
 		coliderSalto = transform.FindChild("ColiderSalto");
 		coliderSaltoYOriginal = coliderSalto.position.y;
 		armature = transform.FindChild("Armature");
 		armatureY = armature.position.y;
-		armature.position = new Vector3(armature.position.x, armature.position.y + (float)2, armature.position.z);
+		armature.position = new Vector3(armature.position.x, armature.position.y + 2, armature.position.z);
 		maxY = coliderSaltoYOriginal;
 	}
 	
@@ -44,9 +44,9 @@ public class galopetesteOld : MonoBehaviour
 		// or run can be chosen again.
 		if (!animation.IsPlaying("jump"))
 		{
-			salto = (float)0;
+			salto = 0;
 			coliderSalto.position = new Vector3(coliderSalto.position.x, coliderSalto.position.y - csDesloc * Time.deltaTime, coliderSalto.position.z);
-			armature.position = new Vector3(armature.position.x, armature.position.y - amDescloc * Time.deltaTime, armature.position.z);
+			armature.position = new Vector3(armature.position.x, armature.position.y - amDesloc * Time.deltaTime, armature.position.z);
 		}
 		else if (animation["jump"].normalizedTime > 0.6f && animation["jump"].normalizedTime <= 0.8f)
 		{
@@ -55,12 +55,12 @@ public class galopetesteOld : MonoBehaviour
 		else if (animation["jump"].normalizedTime > 0.8f)
 		{
 			coliderSalto.position = new Vector3(coliderSalto.position.x, coliderSalto.position.y - csDesloc * Time.deltaTime, coliderSalto.position.z);
-			armature.position = new Vector3(armature.position.x, armature.position.y - amDescloc * Time.deltaTime, armature.position.z);
+			armature.position = new Vector3(armature.position.x, armature.position.y - amDesloc * Time.deltaTime, armature.position.z);
 		}
 		else if (animation["jump"].normalizedTime > 0.1f)
 		{
 			coliderSalto.position = new Vector3(coliderSalto.position.x, coliderSalto.position.y + csDesloc * Time.deltaTime, coliderSalto.position.z);
-			armature.position = new Vector3(armature.position.x, armature.position.y + amDescloc * Time.deltaTime, armature.position.z);
+			armature.position = new Vector3(armature.position.x, armature.position.y + amDesloc * Time.deltaTime, armature.position.z);
 		}
 		
 		// Keeps the collider between its start height and 4.5 above it. With a start of 10 it
@@ -87,7 +87,7 @@ public class galopetesteOld : MonoBehaviour
 			armature.position = new Vector3(armature.position.x, armatureY + 1.5f, armature.position.z);
 		}
 		
-		IEnumerator enumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator((object)animation);
+		IEnumerator enumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(animation);
 		
 		while (enumerator.MoveNext())
 		{
@@ -98,21 +98,21 @@ public class galopetesteOld : MonoBehaviour
 			}
 			else if (horseOld.speed == 0)
 			{
-				state.speed = (float)1;
-				UnityScript.Lang.UnityRuntimeServices.Update(enumerator, (object)state);
+				state.speed = 1;
+				UnityScript.Lang.UnityRuntimeServices.Update(enumerator, state);
 				animation.CrossFade("idle");
 			}
 			else if (horseOld.speed <= 30 && salto == 0)
 			{
-				state.speed = (float)1;
-				UnityScript.Lang.UnityRuntimeServices.Update(enumerator, (object)state);
+				state.speed = 1;
+				UnityScript.Lang.UnityRuntimeServices.Update(enumerator, state);
 				animation.CrossFade("walk");
 			}
 			else if (horseOld.speed >= 30 && salto == 0)
 			{
 				// Run speed grows with horse speed: speed 60 gives 60 / 30 * 0.7 = 1.4.
 				state.speed = horseOld.speed / 30 * 0.7f;
-				UnityScript.Lang.UnityRuntimeServices.Update(enumerator, (object)state);
+				UnityScript.Lang.UnityRuntimeServices.Update(enumerator, state);
 				animation.CrossFade("run");
 			}
 		}
@@ -127,13 +127,13 @@ public class galopetesteOld : MonoBehaviour
 		{
 			Debug.LogError("Please assign a texture on the inspector");
 		}
-		else if (GUI.Button(new Rect((float)(Screen.width / 10 * 8), (float)(Screen.width / 10 * 1), (float)(Screen.width / 10), (float)(Screen.width / 10)), btnTexture))
+		else if (GUI.Button(new Rect(Screen.width / 10 * 8, Screen.width / 10 * 1, Screen.width / 10, Screen.width / 10), btnTexture))
 		{
 			{
 				// While salto is 1, presses are ignored until the jump animation ends.
 				if (salto == 0)
 				{
-					salto = (float)1;
+					salto = 1;
 					animation.CrossFade("jump");
 					timeStamp = Time.time;
 					buttonFlag = true;
