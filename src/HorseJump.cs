@@ -427,11 +427,12 @@ public class HorseJump : MonoBehaviour
 		speed = push * 1.5f;
 		if (salto == 1f)
 		{
-			// During a jump, speed ignores push: 22 on take-off, then 32 after 32% of the clip.
-			speedJump = 22f;
+			// During a jump, speed ignores push: pushMinOnJump (22) on take-off, then pushMaxJump (32)
+			// after 32% of the clip.
+			speedJump = pushMinOnJump;
 			if (!(base.animation["jump"].normalizedTime <= 0.32f))
 			{
-				speedJump = 32f;
+				speedJump = pushMaxJump;
 			}
 			speed = speedJump;
 		}

@@ -99,12 +99,12 @@ public class Scene_SelectHorse : MonoBehaviour
 			}
 			this.hd = this.playerHorses[this.idxCorrent] as HorseData;
 			this.nome = this.hd.nome;
-			Texture2D text = ((Texture2D)(Resources.Load(("Textures/Cavalos/" + this.hd.textura), typeof(Texture2D))));
+			Texture2D texture = ((Texture2D)(Resources.Load(("Textures/Cavalos/" + this.hd.textura), typeof(Texture2D))));
 			
 			// Horses with paiId 0 get one texture on the body mesh; others are textured through
 			// GameUtil.SetTextureToHorse2.
 			if(hd.paiId == 0){
-				this.horse1.FindChild("Cylinder_001").renderer.material.mainTexture = text;
+				this.horse1.FindChild("Cylinder_001").renderer.material.mainTexture = texture;
 			}else{
 				GameUtil.SetTextureToHorse2(horse1, hd);
 			}
@@ -112,8 +112,8 @@ public class Scene_SelectHorse : MonoBehaviour
 			// A second material, when present, is the jockey and gets the "jk0" texture for the
 			// player's uniform, e.g. uniform 4 loads "Textures/Jokeys/jk04".
 			if(this.horse1.FindChild("Cylinder_001").renderer.materials.Length > 1){
-				text = ((Texture2D)(Resources.Load(("Textures/Jokeys/jk0" + GameData.Instance.userData.playerData.uniforme), typeof(Texture2D))));
-				this.horse1.FindChild("Cylinder_001").renderer.materials[1].mainTexture = text;
+				texture = ((Texture2D)(Resources.Load(("Textures/Jokeys/jk0" + GameData.Instance.userData.playerData.uniforme), typeof(Texture2D))));
+				this.horse1.FindChild("Cylinder_001").renderer.materials[1].mainTexture = texture;
 			}
 			// The training hint appears only in training mode, when attribute points are below
 			// GameUtil.GetMaxAtt.
