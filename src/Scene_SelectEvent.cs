@@ -105,7 +105,7 @@ public class Scene_SelectEvent : MonoBehaviour
 		GUI.Box(new Rect((w * 0), (h * 0), (w / 10 * 10), (h / 10 * 10)), String.Empty);
 		
 		
-		if (!((this.eventoCorrent == null))){
+		if (this.eventoCorrent != null){
 			GUI.Box(new Rect((w / 10 * 0.1f), (h / 10 * 0.1f), (w / 10 * 9.9f), (h / 10 * 1.1f)), eventoCorrent.nome);
 			
 			GUI.Label(new Rect((w / 10 * 0.1f), (h / 10 * 1.4f), (w / 10 * 9), (h / 10 * 0.9f)), ("Prize: $" + eventoCorrent.premio));
@@ -159,7 +159,7 @@ public class Scene_SelectEvent : MonoBehaviour
 	{
 		EventoData e;
 		// The shared list is cleared and then replaced by this screen's own array at the end.
-		if(!((GameData.Instance.eventos == null))){
+		if(GameData.Instance.eventos != null){
 			GameData.Instance.eventos.clear();
 		}
 		e = new EventoData();
