@@ -21,6 +21,8 @@ public class RaceTests
 	[Fact]
 	public void RaceRunsFromCountdownToTheResults()
 	{
+		// Opponents' speeds are drawn at random; a fixed draw keeps two of them from finishing in the same frame.
+		Random.seed = 1;
 		Session s = Race("click Jumping Event");
 		Assert.True(Shows("textureContagem3"));
 		s.Do("wait 1.5");
